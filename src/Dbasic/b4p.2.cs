@@ -5,11 +5,9 @@ namespace Dbasic
     using System.IO;
     using System.Reflection;
     using System.Windows.Forms;
-    using BinaryFile;
     using CryptoEx;
     using Door;
     using Dbasic.EnhancedControls;
-    using Dbasic.EnhancedControls.HTControls;
     using FormLib;
     using ImageLibEx;
     using XML;

@@ -234,11 +234,11 @@ namespace Dbasic {
 			tdRunning = Thread.CurrentThread;
 			b4pdir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 			cPPC = "true";
-			// CodeBase is a URI-style path; when it begins with "file:\" the six-character prefix
-			// is removed so b4pdir becomes a plain directory usable in Path.Combine and file
-			// checks.
-			if (b4pdir.StartsWith(@"file:\")) {
-				b4pdir = b4pdir.Remove(0, 6);
+			// CodeBase is a URI-style path; when it begins with "file:" (followed by "\" on Windows
+			// and "/" elsewhere) the prefix is removed so b4pdir becomes a plain directory usable in
+			// Path.Combine and file checks.
+			if (b4pdir.StartsWith("file:")) {
+				b4pdir = b4pdir.Remove(0, 5).TrimStart('\\');
 				// The prefixed form only reaches this check off the handheld platform; if the OS
 				// is not Windows CE, cPPC is set to "false" so the program can tell it is running
 				// on a desktop.
