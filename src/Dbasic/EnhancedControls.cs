@@ -156,6 +156,8 @@ namespace Dbasic.EnhancedControls {
 
 		public CEnhancedLabel(b4p b) {
 			this.b = b;
+			// The handheld's labels show "&" as it is ("Sg & north").
+			UseMnemonic = false;
 		}
 
 		/// <summary>

@@ -172,9 +172,9 @@ namespace Dbasic
 			try
 			{
 				// Column 1 of row 1 holds a temperature range string. The low is taken from
-				// characters 0-1 and the high from characters 6-7, so for "23 - 31" the high is
+				// characters 0-1 and the high from characters 5-6, so for "23 - 31" the high is
 				// "31" and the low is "23". Other layouts give wrong digits.
-				__main_labelhi.Text = "Hi: " + this.Other.SubString((((string[,])var__main_arr12hforecast)[1,1]) == null ? "" : (((string[,])var__main_arr12hforecast)[1,1]), 6, 2) + "°C";
+				__main_labelhi.Text = "Hi: " + this.Other.SubString((((string[,])var__main_arr12hforecast)[1,1]) == null ? "" : (((string[,])var__main_arr12hforecast)[1,1]), 5, 2) + "°C";
 				__main_labello.Text = "Lo: " + this.Other.SubString((((string[,])var__main_arr12hforecast)[1,1]) == null ? "" : (((string[,])var__main_arr12hforecast)[1,1]), 0, 2) + "°C";
 
 				__main_labelpsi.Text = "PSI: " + var__main_gpsi;

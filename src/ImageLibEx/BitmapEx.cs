@@ -105,12 +105,13 @@ namespace ImageLibEx
             Rectangle dstRect = Rectangle.Intersect(new Rectangle(x, y, srcRect.Width, srcRect.Height), new Rectangle(0, 0, bmp.Width, bmp.Height));
             if (dstRect.Width <= 0 || dstRect.Height <= 0) return;
             BitmapData sdata = source.LockBits(new Rectangle(0, 0, source.Width, source.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-            BitmapData ddata = bmp.LockBits(dstRect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+            // The whole bitmap is locked: libgdiplus writes a locked part back at the wrong place.
+            BitmapData ddata = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
             for (int row = 0; row < dstRect.Height; row++)
             {
                 int sy = srcRect.Y + dstRect.Y - y + row;
                 int* sline = (int*)((byte*)sdata.Scan0 + sy * sdata.Stride);
-                byte* dpixel = (byte*)ddata.Scan0 + row * ddata.Stride;
+                byte* dpixel = (byte*)ddata.Scan0 + (dstRect.Y + row) * ddata.Stride + dstRect.X * 4;
                 for (int col = 0; col < dstRect.Width; col++, dpixel += 4)
                 {
                     int sx = srcRect.X + dstRect.X - x + col;
