@@ -93,9 +93,24 @@ sealed class App : IDisposable
         return Ui(() => Get<Control>(name).Text);
     }
 
+    /// <summary>
+    /// Does what a user does, and waits until it is done or has opened a message box.
+    /// </summary>
+    public void Act(Action act)
+    {
+        IAsyncResult done = Main.BeginInvoke(act);
+        DateTime end = DateTime.Now.AddSeconds(30);
+        while (!done.IsCompleted && Ui(() => OpenMessage()) == null)
+        {
+            Assert.True(DateTime.Now < end, "timed out on an action");
+            Thread.Sleep(20);
+        }
+        if (done.IsCompleted) Main.EndInvoke(done);
+    }
+
     public void Menu(string name)
     {
-        Ui(() => Get<MenuItem>(name).PerformClick());
+        Act(() => Get<MenuItem>(name).PerformClick());
     }
 
     /// <summary>
@@ -103,7 +118,7 @@ sealed class App : IDisposable
     /// </summary>
     public void Click(string name)
     {
-        Ui(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<Control>(name), new object[] { EventArgs.Empty }));
+        Act(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<Control>(name), new object[] { EventArgs.Empty }));
     }
 
     public void Type(string name, string text)
@@ -116,7 +131,7 @@ sealed class App : IDisposable
     /// </summary>
     public void Context(string item)
     {
-        Ui(() =>
+        Act(() =>
         {
             foreach (MenuItem entry in Get<Control>("image1").ContextMenu.MenuItems)
                 if (entry.Text == item) entry.PerformClick();
@@ -159,21 +174,26 @@ sealed class App : IDisposable
         if (!Running) return null;
         return Ui(() =>
         {
-            foreach (Form form in Application.OpenForms)
+            Form form = OpenMessage();
+            if (form == null) return null;
+            string text = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            foreach (Control control in form.Controls)
             {
-                if (form.GetType().Name != "MessageBoxForm") continue;
-                string text = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                foreach (Control control in form.Controls)
+                if (button == null || control.Text == button)
                 {
-                    if (button == null || control.Text == button)
-                    {
-                        ((Button)control).PerformClick();
-                        return text;
-                    }
+                    ((Button)control).PerformClick();
+                    return text;
                 }
             }
             return null;
         });
+    }
+
+    static Form OpenMessage()
+    {
+        foreach (Form form in Application.OpenForms)
+            if (form.GetType().Name == "MessageBoxForm") return form;
+        return null;
     }
 
     /// <summary>
@@ -191,7 +211,7 @@ sealed class App : IDisposable
     {
         if (!Running) return;
         string box = Answer(null);
-        Ui(() => Main.Close());
+        Act(() => Main.Close());
         WaitForExit();
         Assert.True(box == null, "a message was left open: " + box);
     }

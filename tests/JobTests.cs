@@ -115,6 +115,7 @@ public class JobTests
             Near(Color.Yellow, map.GetPixel(265, 140));
             Near(Color.Magenta, map.GetPixel(355, 210));
             Near(Site.Sea, map.GetPixel(10, 400));
+            Near(Site.Sea, map.GetPixel(20, 20));
         }
     }
 
