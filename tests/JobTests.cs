@@ -31,6 +31,15 @@ public class JobTests
             Site.Picture(40, 40, colors[i], null).Save(Path.Combine(App.Dir, "images", names[i] + ".png"), ImageFormat.Png);
     }
 
+    /// <summary>
+    /// Puts a plain sea map in the cache, as an earlier download left it.
+    /// </summary>
+    internal static void CacheMap(string name)
+    {
+        Directory.CreateDirectory(App.Cache);
+        Site.Picture(450, 418, Site.Sea, null).Save(Path.Combine(App.Cache, name), ImageFormat.Jpeg);
+    }
+
     internal static Bitmap Cached(string name)
     {
         using (Image image = Image.FromFile(Path.Combine(App.Cache, name))) return new Bitmap(image);
@@ -138,32 +147,19 @@ public class JobTests
         }
     }
 
-    [Fact]
-    public void RadarShowsTheRadarImage()
+    [Theory]
+    [InlineData("mnuradar", "weather_radar.gif", 480)]
+    [InlineData("mnurain", "rain_area.gif", 500)]
+    public void RadarAndRainShowTheirImages(string page, string file, int size)
     {
         using (Site site = new Site())
         {
             site.UseProxy();
             using (App app = new App())
             {
-                Update(app, "mnuradar");
-                Assert.True(File.Exists(Path.Combine(App.Cache, "weather_radar.gif")));
-                Assert.Equal(Fitted(app, 480, 480), app.Ui(() => app.Get<PictureBox>("image1").Image.Width));
-            }
-        }
-    }
-
-    [Fact]
-    public void RainShowsTheRainAreas()
-    {
-        using (Site site = new Site())
-        {
-            site.UseProxy();
-            using (App app = new App())
-            {
-                Update(app, "mnurain");
-                Assert.True(File.Exists(Path.Combine(App.Cache, "rain_area.gif")));
-                Assert.Equal(Fitted(app, 500, 500), app.Ui(() => app.Get<PictureBox>("image1").Image.Width));
+                Update(app, page);
+                Assert.True(File.Exists(Path.Combine(App.Cache, file)));
+                Assert.Equal(Fitted(app, size, size), app.Ui(() => app.Get<PictureBox>("image1").Image.Width));
             }
         }
     }
@@ -175,8 +171,7 @@ public class JobTests
         {
             site.UseProxy();
             // The base map comes from an earlier 12-hour update.
-            Directory.CreateDirectory(App.Cache);
-            Site.Picture(450, 418, Site.Sea, null).Save(Path.Combine(App.Cache, "map_singapore2.jpg"), ImageFormat.Jpeg);
+            CacheMap("map_singapore2.jpg");
             using (App app = new App())
             {
                 Update(app, "mnuwind");
@@ -193,8 +188,7 @@ public class JobTests
     [Fact]
     public void MapPagesGoNextPrevZoomAndBack()
     {
-        Directory.CreateDirectory(App.Cache);
-        Site.Picture(450, 418, Site.Sea, null).Save(Path.Combine(App.Cache, "3hrs.jpg"), ImageFormat.Jpeg);
+        CacheMap("3hrs.jpg");
         using (App app = new App())
         {
             app.Menu("mnu3hrs");

@@ -121,8 +121,7 @@ public class RuleTests
     [Fact]
     public void ZoomStopsAtItsLimitsWithAMessage()
     {
-        Directory.CreateDirectory(App.Cache);
-        Site.Picture(450, 418, Site.Sea, null).Save(Path.Combine(App.Cache, "3hrs.jpg"), ImageFormat.Jpeg);
+        JobTests.CacheMap("3hrs.jpg");
         using (App app = new App())
         {
             app.Menu("mnu3hrs");

@@ -236,7 +236,6 @@ namespace Dbasic.EnhancedControls {
 		}
 
 		public Image MyBitmap {
-			get { return Image; }
 			set { Image = value; }
 		}
 

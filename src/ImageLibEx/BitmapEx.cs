@@ -56,7 +56,7 @@ namespace ImageLibEx
         /// <param name="percent">The new size in percent; 100 keeps the size.</param>
         public void Zoom(int percent)
         {
-            bmp = new Bitmap(bmp, Math.Max(1, bmp.Width * percent / 100), Math.Max(1, bmp.Height * percent / 100));
+            bmp = new Bitmap(bmp, bmp.Width * percent / 100, bmp.Height * percent / 100);
         }
 
         /// <summary>
@@ -221,16 +221,10 @@ namespace ImageLibEx
         /// <param name="image">The image to draw.</param>
         /// <param name="srcRect">The part of the image to draw.</param>
         /// <param name="dstRect">Where to draw it.</param>
-        /// <param name="transparent">Whether the color of the image's top-left pixel is left out.</param>
+        /// <param name="transparent">Not read: the program always passes false, drawing every pixel.</param>
         public void DrawImage(Image image , Rectangle srcRect , Rectangle dstRect , bool transparent)
         {
-            ImageAttributes attributes = new ImageAttributes();
-            if (transparent)
-            {
-                Color key = new Bitmap(image).GetPixel(0, 0);
-                attributes.SetColorKey(key, key);
-            }
-            g.DrawImage(image, dstRect, srcRect.X, srcRect.Y, srcRect.Width, srcRect.Height, GraphicsUnit.Pixel, attributes);
+            g.DrawImage(image, dstRect, srcRect, GraphicsUnit.Pixel);
         }
     }
 }

@@ -32,7 +32,6 @@ namespace CryptoEx
         /// </summary>
         public int Mode
         {
-            get { return (int)des.Mode; }
             set { des.Mode = (CipherMode)value; }
         }
 

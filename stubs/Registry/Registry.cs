@@ -18,14 +18,11 @@ namespace Registry
             root = RegistryKey.OpenBaseKey((RegistryHive)unchecked((int)hkey), RegistryView.Default);
         }
 
-        /// <summary>
-        /// The names of a key's values; none when the key is missing.
-        /// </summary>
         public string[] GetValueNames(string subKey)
         {
             using (RegistryKey key = root.OpenSubKey(subKey.TrimEnd('\\')))
             {
-                return key == null ? new string[0] : key.GetValueNames();
+                return key.GetValueNames();
             }
         }
 
@@ -33,7 +30,7 @@ namespace Registry
         {
             using (RegistryKey key = root.OpenSubKey(subKey.TrimEnd('\\')))
             {
-                return key == null ? null : key.GetValue(name);
+                return key.GetValue(name);
             }
         }
     }
