@@ -87,7 +87,6 @@ public class JobTests
     {
         using (Site site = new Site())
         {
-            site.UseProxy();
             using (App app = new App())
             {
                 app.Menu("mnuupdate");
@@ -113,7 +112,6 @@ public class JobTests
         Icons();
         using (Site site = new Site())
         {
-            site.UseProxy();
             using (App app = new App())
             {
                 Update(app, "mnu3hrs");
@@ -134,7 +132,6 @@ public class JobTests
         Icons();
         using (Site site = new Site())
         {
-            site.UseProxy();
             using (App app = new App())
             {
                 Update(app, "mnu12hrs");
@@ -154,7 +151,6 @@ public class JobTests
     {
         using (Site site = new Site())
         {
-            site.UseProxy();
             using (App app = new App())
             {
                 Update(app, page);
@@ -169,7 +165,6 @@ public class JobTests
     {
         using (Site site = new Site())
         {
-            site.UseProxy();
             // The base map comes from an earlier 12-hour update.
             CacheMap("map_singapore2.jpg");
             using (App app = new App())
@@ -211,7 +206,6 @@ public class JobTests
     {
         using (Site site = new Site("alice", "s3cret"))
         {
-            site.UseProxy();
             using (App app = new App())
             {
                 // The stand-in asks for credentials: the 407 opens the proxy panel.
@@ -263,7 +257,6 @@ public class JobTests
     {
         using (Site site = new Site())
         {
-            site.UseProxy();
             using (App app = new App())
             {
                 app.Menu("mnuupdate");
@@ -285,7 +278,6 @@ public class JobTests
     {
         using (Site site = new Site())
         {
-            site.UseProxy();
             site.Remove(Site.Radar);
             using (App app = new App())
             {

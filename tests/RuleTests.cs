@@ -203,7 +203,7 @@ public class RuleTests
     public void ADownloadThatNobodyAnswersIsReported()
     {
         // The stand-in is gone before the download starts.
-        using (Site site = new Site()) site.UseProxy();
+        new Site().Dispose();
         using (App app = new App())
         {
             app.Menu("mnuupdate");
@@ -218,7 +218,6 @@ public class RuleTests
     {
         using (Site site = new Site())
         {
-            site.UseProxy();
             site.Page(Site.Outlook, "<rss></rss>");
             using (App app = new App())
             {

@@ -31,7 +31,8 @@ sealed class Site : IDisposable
     readonly Process server;
 
     /// <summary>
-    /// Starts the stand-in with every page in place; with a user, it asks for the credentials.
+    /// Starts the stand-in with every page in place, and points config.txt at it; with a user,
+    /// it asks for the credentials.
     /// </summary>
     public Site(string user = "", string password = "")
     {
@@ -60,6 +61,7 @@ sealed class Site : IDisposable
         string credentials = user == "" ? "" : " --user " + user + " --password " + password;
         server = Process.Start(new ProcessStartInfo("python3", script + " --port 0 --root " + Root + credentials) { UseShellExecute = false, RedirectStandardOutput = true });
         Port = int.Parse(server.StandardOutput.ReadLine().Split(':')[1]);
+        System.IO.File.WriteAllText(Path.Combine(App.Dir, "config.txt"), "1\n127.0.0.1\n" + Port + "\n\n\n0\nN\n");
     }
 
     static string Spot(string position, string icon)
@@ -111,14 +113,6 @@ sealed class Site : IDisposable
     public void Remove(string url)
     {
         System.IO.File.Delete(File(url));
-    }
-
-    /// <summary>
-    /// Saves the program's settings (config.txt) with the proxy set to this stand-in.
-    /// </summary>
-    public void UseProxy()
-    {
-        System.IO.File.WriteAllText(Path.Combine(App.Dir, "config.txt"), "1\n127.0.0.1\n" + Port + "\n\n\n0\nN\n");
     }
 
     public void Dispose()
