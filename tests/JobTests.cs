@@ -117,12 +117,19 @@ public class JobTests
                 Update(app, "mnu3hrs");
                 Assert.Equal("2.00 PM TO 5.00 PM", app.Text("label1"));
                 Assert.Equal(Fitted(app, 450, 418), app.Ui(() => app.Get<PictureBox>("image1").Image.Width));
+                Bitmap map = Cached("3hrs.jpg");
+                Near(Color.Yellow, map.GetPixel(265, 140));
+                Near(Color.Magenta, map.GetPixel(355, 210));
+                Near(Site.Sea, map.GetPixel(10, 400));
+                Near(Site.Sea, map.GetPixel(20, 20));
+                // The next period has one area fewer: Bedok's icon is not drawn again.
+                site.Page(Site.Nowcast3, "<STRONG>FROM 5.00 PM TO 8.00 PM</STRONG></FONT><br><font color=#ff0000>ANG MO KIO</font> <strong>Fair(Day)</strong>");
+                app.Click("ibuttonupdate");
+                app.WaitFor(() => app.Get<Control>("label1").Text == "5.00 PM TO 8.00 PM", "the second update");
             }
-            Bitmap map = Cached("3hrs.jpg");
-            Near(Color.Yellow, map.GetPixel(265, 140));
-            Near(Color.Magenta, map.GetPixel(355, 210));
-            Near(Site.Sea, map.GetPixel(10, 400));
-            Near(Site.Sea, map.GetPixel(20, 20));
+            Bitmap next = Cached("3hrs.jpg");
+            Near(Color.Yellow, next.GetPixel(265, 140));
+            Near(Site.Sea, next.GetPixel(355, 210));
         }
     }
 

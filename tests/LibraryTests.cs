@@ -28,6 +28,8 @@ public class LibraryTests
         Assert.Equal(Color.Blue.ToArgb(), filled.GetPixel(9, 9).ToArgb());
         Assert.Equal(Color.White.ToArgb(), filled.GetPixel(2, 2).ToArgb());
         Assert.Equal(Color.Black.ToArgb(), filled.GetPixel(5, 10).ToArgb());
+        // Filling a colour with itself leaves the picture as it was.
+        Assert.Equal(Color.White.ToArgb(), new FloodFill().Fill(Framed(), 7, 7, Color.White.ToArgb(), Color.White.ToArgb()).GetPixel(7, 7).ToArgb());
         Bitmap flooded = new FloodFill().Flood(Framed(), 7, 7, Color.Red.ToArgb(), Color.Black.ToArgb());
         Assert.Equal(Color.Red.ToArgb(), flooded.GetPixel(9, 9).ToArgb());
         Assert.Equal(Color.Red.ToArgb(), flooded.GetPixel(6, 14).ToArgb());

@@ -82,11 +82,12 @@ public class RuleTests
         const string page = "<html><body>Nothing here</body></html>";
         using (App app = new App())
         {
-            foreach (string parser in new[] { "get3hrslocarr", "get12hrsoutlook" })
+            // The 3-hour parser leaves the last index, -1 when it found nothing.
+            foreach (string[] parser in new[] { new[] { "get3hrslocarr", "-1" }, new[] { "get12hrsoutlook", "0" } })
             {
                 app.Ui(() => typeof(b4p).GetField("var__main_i", Private).SetValue(app.Program, "7"));
-                app.Ui(() => Parse(app, parser, page));
-                Assert.Equal("0", Field(app, "i"));
+                app.Ui(() => Parse(app, parser[0], page));
+                Assert.Equal(parser[1], Field(app, "i"));
             }
             Assert.Equal("", Field(app, "glastupdate12hrs"));
             app.Ui(() => Parse(app, "get12hrsoutlookrss", page));
@@ -181,6 +182,24 @@ public class RuleTests
         {
             Assert.Equal("Wed 24 - 31°C", app.Text("labelday1"));
             Assert.Equal("Thu 23 - 30°C", app.Text("labelday2"));
+        }
+    }
+
+    [Fact]
+    public void AShortPasswordFileIsReportedAndThenWrittenAnew()
+    {
+        Func<App, string> decrypt = app => (string)typeof(b4p).GetMethod("__main_decrypt", Private).Invoke(app.Program, null);
+        using (App app = new App())
+        {
+            File.WriteAllText(Path.Combine(App.Dir, "proxy.txt"), "x");
+            app.Act(() => decrypt(app));
+            Assert.Contains("sub __main_decrypt.", app.Message("Yes"));
+            app.Menu("mnuproxy");
+            app.Type("tbpass", "s3cret");
+            app.Ui(() => app.Get<CheckBox>("cbuseproxy").Checked = app.Get<CheckBox>("cbsave").Checked = true);
+            app.Click("bok");
+            Assert.False(app.Ui(() => app.Get<Control>("panelproxy").Visible), "the password was not saved");
+            Assert.Equal("s3cret", app.Ui(() => decrypt(app)));
         }
     }
 

@@ -28,6 +28,7 @@ namespace Dbasic
                 startPos = ((((double)var__main_input.IndexOf(startMarker, 0)) + startMarker.Length)).ToString(cul);
                 endPos = var__main_input.IndexOf(endMarker, (startPos == "") ? new int() : ((int)double.Parse(startPos, cul))).ToString(cul);
                 this.var__main_gpsi = this.Other.SubString(var__main_input, (startPos == "") ? new int() : ((int)double.Parse(startPos, cul)), ((endPos == "") ? new int() : ((int)double.Parse(endPos, cul))) - ((startPos == "") ? new int() : ((int)double.Parse(startPos, cul))));
+                if (var__main_input.IndexOf(startMarker, 0) == -1) this.var__main_gpsi = "N/A";
                 startMarker = "<pubDate>";
                 endMarker = "</pubDate>";
                 startPos = (((double)var__main_input.IndexOf(startMarker, (endPos == "") ? new int() : ((int)double.Parse(endPos, cul)))) + startMarker.Length).ToString(cul);
@@ -259,6 +260,7 @@ namespace Dbasic
             }
             catch (Exception exception)
             {
+                this.__main_rdr.Close();
                 ShowError(exception, "__main_loadcache");
                 return "";
             }
@@ -629,6 +631,12 @@ namespace Dbasic
             }
             catch (Exception exception)
             {
+                // A short file leaves the stream open, which would keep proxy.txt from being written.
+                if (this.htStreams.Contains("_main_c2"))
+                {
+                    ((IStream)this.htStreams["_main_c2"]).Close();
+                    this.htStreams.Remove("_main_c2");
+                }
                 ShowError(exception, "__main_decrypt");
                 return "";
             }

@@ -358,7 +358,7 @@ public partial class b4p {
 
 	// The merged map is written to the cache folder as 3hrs.jpg or 12hrs.jpg, depending on the map
 	// type.
-	__main_bitmapex1.SaveImage(var__main_cachepath+var__main_completemap,__main_for_j);
+	__main_bitmapex1.SaveImage(var__main_cachepath+var__main_completemap,"");
 	__main_set_image_size();
 	var__main_exitcode = "";
 	return var__main_exitcode;
@@ -534,8 +534,9 @@ public partial class b4p {
 
 	/// <summary>
 	/// Scans for each red-coloured area name and the bold description after it, storing them in
-	/// rows 0 and 1 of var__main_arr3hlocdesc. When the scan finishes, var__main_i holds the number
-	/// of entries found. For example, if three names are found it ends at "3".
+	/// rows 0 and 1 of var__main_arr3hlocdesc. When the scan finishes, var__main_i holds the last
+	/// entry's index, as __main_merge_data_to_map reads it. For example, if three names are found
+	/// it ends at "2", and with none at "-1".
 	/// </summary>
 	private string __main_get3hrslocarr(string var__main_input) {try {var__main_i = "0";
 	string var__main_tagged = "0";
@@ -563,6 +564,8 @@ public partial class b4p {
 			var__main_i = ((var__main_i == "" ? 0 : System.Convert.ToDouble(var__main_i,cul)) + 1).ToString(cul);
 		}
 	}
+	// The count becomes the last index, so the merge loop draws no entry of an earlier page.
+	var__main_i = ((var__main_i == "" ? 0 : System.Convert.ToDouble(var__main_i,cul)) - 1).ToString(cul);
 
 	var__main_input = "";
 	return var__main_input;

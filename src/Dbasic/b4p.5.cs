@@ -212,7 +212,7 @@ public partial class b4p
             htControls["__main_request"] = __main_request;
             CEnhancedObject.htShemotAzamim[__main_request] = "__main_request";
             __main_request.Response += new EventHandler(CEnhancedObject.MetapelEruim);
-            __main_request.UserAgent = "User-Agent: Mozilla/5.0 (Windows; U; Windows NT 5.1; en-US; rv:1.9.0.3) Gecko/2008092417 Firefox/3.0.3 GTB6";
+            __main_request.UserAgent = "Mozilla/5.0 (Windows; U; Windows NT 5.1; en-US; rv:1.9.0.3) Gecko/2008092417 Firefox/3.0.3 GTB6";
             if (htControls["__main_response"] != null) {
                 CEnhancedObject.htShemotAzamim.Remove(htControls["__main_response"]);
             }

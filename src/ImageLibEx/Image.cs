@@ -83,6 +83,8 @@ namespace ImageLibEx
         /// <returns>The modified flooded image.</returns>
         public unsafe Bitmap Fill(Bitmap bm , short xi , short yi , int fillcol , int pixelcol)
         {
+            // Filling a colour with itself changes nothing, and would seed the same pixels forever.
+            if (fillcol == pixelcol) return bm;
             // Coordinates are kept as short, so this assumes both dimensions fit in 16 bits.
             short width = (short)bm.Width;
             short height = (short)bm.Height;
@@ -116,8 +118,7 @@ namespace ImageLibEx
                 // color or at the right edge.
                 for (wrk = col; wrk <= wid; ++wrk)
                 {
-                    // Only pixels equal to pixelcol are replaced, so if fillcol equals pixelcol
-                    // the fill never changes anything.
+                    // Only pixels equal to pixelcol are replaced.
                     if (getcol(wrk, row) != pixelcol) break;
                     setcol(wrk, row, fillcol);
                     // Seeds each neighbour above and below that still has the target color;
@@ -126,6 +127,9 @@ namespace ImageLibEx
                     if (row < hei && getcol(wrk, row + 1) == pixelcol) { ++top; x[top] = wrk; y[top] = (short)(row + 1); }
                     if (row > 0 && getcol(wrk, row - 1) == pixelcol) { ++top; x[top] = wrk; y[top] = (short)(row - 1); }
                 }
+                // A seed that is not the target color ends the right scan at once, and its row is
+                // left alone.
+                if (wrk == col) continue;
                 // Scans left starting one pixel left of the seed so the seed pixel itself is not
                 // handled twice.
                 for (wrk = (short)(col - 1); wrk >= 0; --wrk)
@@ -198,6 +202,8 @@ namespace ImageLibEx
                         if (pixel != fillcol && pixel != stopcol) { ++top; x[top] = wrk; y[top] = (short)(row - 1); }
                     }
                 }
+                // A seed on stopcol ends the right scan at once, and its row is left alone.
+                if (wrk == col) continue;
                 for (wrk = (short)(col - 1); wrk >= 0; --wrk)
                 {
                     if (getcol(wrk, row) == stopcol) break;
@@ -279,7 +285,7 @@ namespace ImageLibEx
             }
             g.DrawImage(bmpstart, rdest, rsrc, GraphicsUnit.Pixel);
 
-            // The Graphics for bmp1 is replaced without being disposed.
+            g.Dispose();
             g = Graphics.FromImage(bmp2);
             g.Clear(Color.FromArgb(col));
 
@@ -299,6 +305,7 @@ namespace ImageLibEx
             bmpdata1 = bmp1.LockBits(new Rectangle(0, 0, bmp1.Width, bmp1.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
             bmpdata2 = bmp2.LockBits(new Rectangle(0, 0, bmp2.Width, bmp2.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
+            g.Dispose();
             // This Graphics stays open for the push and slide methods, which draw into bmp3
             // through it.
             g = Graphics.FromImage(bmp3);
@@ -570,10 +577,10 @@ namespace ImageLibEx
         {
             // Replacing an icon disposes the previous one first so its handle is not leaked.
             if (icon != null) icon.Dispose();
-            System.IO.FileStream fs = new System.IO.FileStream(FileName, System.IO.FileMode.Open);
-            icon = new System.Drawing.Icon(fs);
-            // The stream is not closed if the Icon constructor throws.
-            fs.Close();
+            using (System.IO.FileStream fs = new System.IO.FileStream(FileName, System.IO.FileMode.Open))
+            {
+                icon = new System.Drawing.Icon(fs);
+            }
         }
 
         /// <summary>
@@ -765,7 +772,7 @@ namespace ImageLibEx
         /// <param name="imageheight">The height of the image to apply the alpha mask to.</param>
         public void Create2(int imagewidth , int imageheight)
         {
-            // The previous mask is not disposed when replaced here.
+            if (alpha != null) alpha.Dispose();
             this.alpha = new Bitmap(imagewidth / 3 + 1, imageheight);
         }
 
@@ -776,6 +783,7 @@ namespace ImageLibEx
         public void Create3(Image alphaimage)
         {
             // new Bitmap copies the image, so the caller keeps ownership of alphaimage.
+            if (alpha != null) alpha.Dispose();
             this.alpha = new Bitmap(alphaimage);
         }
 
