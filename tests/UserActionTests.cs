@@ -7,15 +7,15 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// One test a job, run as a user runs it: menus, buttons and the proxy panel, with downloads
+/// What a user does, done as a user does it: menus, buttons and the proxy panel, with downloads
 /// through the program's HTTP library to the site's stand-in.
 /// </summary>
-public class JobTests
+public class UserActionTests
 {
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
     static readonly string Today = DateTime.Now.ToString("MM/dd/yyyy", Inv);
 
-    public JobTests()
+    public UserActionTests()
     {
         App.Clean();
     }

@@ -9,14 +9,14 @@ using Dbasic;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on: the page parsers, the Basic comparisons, the page cycle, zoom,
+/// The subs behind the user's actions: the page parsers, the Basic comparisons, the page cycle, zoom,
 /// the cache, the proxy panel and the error paths.
 /// </summary>
-public class RuleTests
+public class SubTests
 {
     const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-    public RuleTests()
+    public SubTests()
     {
         App.Clean();
     }
@@ -122,7 +122,7 @@ public class RuleTests
     [Fact]
     public void ZoomStopsAtItsLimitsWithAMessage()
     {
-        JobTests.CacheMap("3hrs.jpg");
+        UserActionTests.CacheMap("3hrs.jpg");
         using (App app = new App())
         {
             app.Menu("mnu3hrs");
