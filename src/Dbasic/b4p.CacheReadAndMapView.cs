@@ -25,15 +25,15 @@ namespace Dbasic
                 endPos = "0";
                 startMarker = "is ";
                 endMarker = "</";
-                startPos = ((((double)var__main_input.IndexOf(startMarker, 0)) + startMarker.Length)).ToString(cul);
-                endPos = var__main_input.IndexOf(endMarker, (startPos == "") ? new int() : ((int)double.Parse(startPos, cul))).ToString(cul);
-                this.var__main_gpsi = this.Other.SubString(var__main_input, (startPos == "") ? new int() : ((int)double.Parse(startPos, cul)), ((endPos == "") ? new int() : ((int)double.Parse(endPos, cul))) - ((startPos == "") ? new int() : ((int)double.Parse(startPos, cul))));
+                startPos = (var__main_input.IndexOf(startMarker, 0) + startMarker.Length).ToString(cul);
+                endPos = var__main_input.IndexOf(endMarker, (startPos == "") ? 0 : ((int)double.Parse(startPos, cul))).ToString(cul);
+                this.var__main_gpsi = this.Other.SubString(var__main_input, (startPos == "") ? 0 : ((int)double.Parse(startPos, cul)), ((endPos == "") ? 0 : ((int)double.Parse(endPos, cul))) - ((startPos == "") ? 0 : ((int)double.Parse(startPos, cul))));
                 if (var__main_input.IndexOf(startMarker, 0) == -1) this.var__main_gpsi = "N/A";
                 startMarker = "<pubDate>";
                 endMarker = "</pubDate>";
-                startPos = (((double)var__main_input.IndexOf(startMarker, (endPos == "") ? new int() : ((int)double.Parse(endPos, cul)))) + startMarker.Length).ToString(cul);
-                endPos = var__main_input.IndexOf(endMarker, (startPos == "") ? new int() : ((int)double.Parse(startPos, cul))).ToString(cul);
-                this.var__main_gpsidate = this.Other.SubString(var__main_input, (startPos == "") ? new int() : ((int)double.Parse(startPos, cul)), ((endPos == "") ? new int() : ((int)double.Parse(endPos, cul))) - ((startPos == "") ? new int() : ((int)double.Parse(startPos, cul))));
+                startPos = (var__main_input.IndexOf(startMarker, (endPos == "") ? 0 : ((int)double.Parse(endPos, cul))) + startMarker.Length).ToString(cul);
+                endPos = var__main_input.IndexOf(endMarker, (startPos == "") ? 0 : ((int)double.Parse(startPos, cul))).ToString(cul);
+                this.var__main_gpsidate = this.Other.SubString(var__main_input, (startPos == "") ? 0 : ((int)double.Parse(startPos, cul)), ((endPos == "") ? 0 : ((int)double.Parse(endPos, cul))) - ((startPos == "") ? 0 : ((int)double.Parse(startPos, cul))));
                 return "";
             }
             catch (Exception exception)
@@ -48,10 +48,10 @@ namespace Dbasic
             try
             {
                 this.__main_bitmapex1.Create1(this.var__main_cachepath + this.var__main_gimage);
-                this.var__main_zoomp = Math.Round((double)(((double)((double)this.__main_panelbg.Height) / 1f) / ((double)this.__main_bitmapex1.Height)) * 100.0, 0).ToString(cul);
-                this.__main_bitmapex1.Zoom((this.var__main_zoomp == "") ? new int() : ((int)double.Parse(this.var__main_zoomp, cul)));
-                this.__main_image1.Width = (int)(this.__main_bitmapex1.Width * 1f);
-                this.__main_image1.Height = (int)(this.__main_bitmapex1.Height * 1f);
+                this.var__main_zoomp = Math.Round((this.__main_panelbg.Height / fixY) / this.__main_bitmapex1.Height * 100.0, 0).ToString(cul);
+                this.__main_bitmapex1.Zoom((this.var__main_zoomp == "") ? 0 : ((int)double.Parse(this.var__main_zoomp, cul)));
+                this.__main_image1.Width = (int)(this.__main_bitmapex1.Width * fixX);
+                this.__main_image1.Height = (int)(this.__main_bitmapex1.Height * fixY);
                 this.__main_image1.MyBitmap = this.Other.GetBitmapFromString(this.__main_bitmapex1.Value);
                 this.__main_image1.Refresh();
                 return "";
@@ -154,18 +154,18 @@ namespace Dbasic
                         }
                         else if (this.__main_rdr.NodeType == "Element" && this.__main_rdr.Name == "Loc")
                         {
-                            if (((hours == "") ? new int() : ((int)double.Parse(hours, cul))) < 24)
+                            if (((hours == "") ? 0 : ((int)double.Parse(hours, cul))) < 24)
                             {
-                                ((string[, ])this.var__main_arr12hforecast).SetValue(this.__main_rdr.ReadString(), 0, (index == "") ? new int() : ((int)double.Parse(index, cul)));
+                                ((string[, ])this.var__main_arr12hforecast).SetValue(this.__main_rdr.ReadString(), 0, (index == "") ? 0 : ((int)double.Parse(index, cul)));
                             }
                         }
                         else if (this.__main_rdr.NodeType == "Element" && this.__main_rdr.Name == "Desc")
                         {
-                            if (((hours == "") ? new int() : ((int)double.Parse(hours, cul))) < 24)
+                            if (((hours == "") ? 0 : ((int)double.Parse(hours, cul))) < 24)
                             {
-                                ((string[, ])this.var__main_arr12hforecast).SetValue(this.__main_rdr.ReadString(), 1, (index == "") ? new int() : ((int)double.Parse(index, cul)));
+                                ((string[, ])this.var__main_arr12hforecast).SetValue(this.__main_rdr.ReadString(), 1, (index == "") ? 0 : ((int)double.Parse(index, cul)));
                             }
-                            nextIndex = ((index == "") ? new int() : ((int)double.Parse(index, cul))) + 1;
+                            nextIndex = ((index == "") ? 0 : ((int)double.Parse(index, cul))) + 1;
                             index = nextIndex.ToString(cul);
                         }
                     }
@@ -196,16 +196,16 @@ namespace Dbasic
                         double hoursSinceUpdate;
                         DateTime lastUpdate;
                         long nextTicks;
-                        if ((((double)((hours == "") ? new int() : ((int)double.Parse(hours, cul))) >= (double)24) && ((double)((hours == "") ? new int() : ((int)double.Parse(hours, cul))) < (double)48)) && this.LCompareEqual(index, "1"))
+                        if (((((hours == "") ? 0 : ((int)double.Parse(hours, cul))) >= 24) && (((hours == "") ? 0 : ((int)double.Parse(hours, cul))) < 48)) && this.LCompareEqual(index, "1"))
                         {
                             index = "0";
                             hours = "0";
                         }
-                        else if (((double)((hours == "") ? new int() : ((int)double.Parse(hours, cul))) >= (double)48) && this.LCompareEqual(index, "1"))
+                        else if ((((hours == "") ? 0 : ((int)double.Parse(hours, cul))) >= 48) && this.LCompareEqual(index, "1"))
                         {
                             index = "0";
                         }
-                        else if ((double)((hours == "") ? new int() : ((int)double.Parse(hours, cul))) >= (double)72)
+                        else if (((hours == "") ? 0 : ((int)double.Parse(hours, cul))) >= 72)
                         {
                             index = "3";
                         }
@@ -213,36 +213,36 @@ namespace Dbasic
                         {
                             this.var__main_glastupd3days = this.__main_rdr.ReadString();
                             now = DateTime.Now;
-                            hoursSinceUpdate = Math.Floor((((double)now.Ticks) - ((this.var__main_glastupd3days == "") ? 0.0 : double.Parse(this.var__main_glastupd3days, cul))) / 36000000000.0);
+                            hoursSinceUpdate = Math.Floor((now.Ticks - ((this.var__main_glastupd3days == "") ? 0.0 : double.Parse(this.var__main_glastupd3days, cul))) / 36000000000.0);
                             hours = hoursSinceUpdate.ToString(cul);
-                            if ((double)((hours == "") ? new int() : ((int)double.Parse(hours, cul))) >= (double)24)
+                            if (((hours == "") ? 0 : ((int)double.Parse(hours, cul))) >= 24)
                             {
-                                lastUpdate = new DateTime((this.var__main_glastupd3days == "") ? new int() : ((long)double.Parse(this.var__main_glastupd3days, cul)));
-                                nextTicks = lastUpdate.AddYears(new int()).AddMonths(new int()).AddDays(1.0).Ticks;
+                                lastUpdate = new DateTime((this.var__main_glastupd3days == "") ? 0 : ((long)double.Parse(this.var__main_glastupd3days, cul)));
+                                nextTicks = lastUpdate.AddYears(0).AddMonths(0).AddDays(1.0).Ticks;
                                 this.var__main_glastupd3days = nextTicks.ToString(cul);
                             }
                         }
                         else if (this.__main_rdr.NodeType == "Element" && this.__main_rdr.Name == "Day")
                         {
-                            ((string[, ])this.var__main_arr3days).SetValue(this.__main_rdr.ReadString(), (index == "") ? new int() : ((int)double.Parse(index, cul)), 0);
+                            ((string[, ])this.var__main_arr3days).SetValue(this.__main_rdr.ReadString(), (index == "") ? 0 : ((int)double.Parse(index, cul)), 0);
                         }
                         else if (this.__main_rdr.NodeType == "Element" && this.__main_rdr.Name == "image")
                         {
-                            ((string[, ])this.var__main_arr3days).SetValue(this.__main_rdr.ReadString(), (index == "") ? new int() : ((int)double.Parse(index, cul)), 1);
+                            ((string[, ])this.var__main_arr3days).SetValue(this.__main_rdr.ReadString(), (index == "") ? 0 : ((int)double.Parse(index, cul)), 1);
                         }
                         else if (this.__main_rdr.NodeType == "Element" && this.__main_rdr.Name == "desc")
                         {
-                            ((string[, ])this.var__main_arr3days).SetValue(this.__main_trim(this.__main_rdr.ReadString()), (index == "") ? new int() : ((int)double.Parse(index, cul)), 2);
+                            ((string[, ])this.var__main_arr3days).SetValue(this.__main_trim(this.__main_rdr.ReadString()), (index == "") ? 0 : ((int)double.Parse(index, cul)), 2);
                         }
                         else if (this.__main_rdr.NodeType == "Element" && this.__main_rdr.Name == "temperature")
                         {
-                            ((string[, ])this.var__main_arr3days).SetValue(this.__main_rdr.ReadString(), (index == "") ? new int() : ((int)double.Parse(index, cul)), 3);
-                            nextIndex = ((index == "") ? new int() : ((int)double.Parse(index, cul))) + 1;
+                            ((string[, ])this.var__main_arr3days).SetValue(this.__main_rdr.ReadString(), (index == "") ? 0 : ((int)double.Parse(index, cul)), 3);
+                            nextIndex = ((index == "") ? 0 : ((int)double.Parse(index, cul))) + 1;
                             index = nextIndex.ToString(cul);
                         }
                         else if (this.__main_rdr.NodeType == "Element" && this.__main_rdr.Name == "PSI")
                         {
-                            if (((hours == "") ? new int() : ((int)double.Parse(hours, cul))) < 24)
+                            if (((hours == "") ? 0 : ((int)double.Parse(hours, cul))) < 24)
                             {
                                 this.var__main_gpsi = this.__main_rdr.ReadString();
                             }
@@ -278,19 +278,19 @@ namespace Dbasic
                 endPos = "0";
                 startMarker = "FROM ";
                 endMarker = "</STRONG></FONT><br>";
-                startPos = (((double)var__main_input.IndexOf(startMarker, 0)) + startMarker.Length).ToString(cul);
-                endPos = var__main_input.IndexOf(endMarker, (startPos == "") ? new int() : ((int)double.Parse(startPos, cul))).ToString(cul);
+                startPos = (var__main_input.IndexOf(startMarker, 0) + startMarker.Length).ToString(cul);
+                endPos = var__main_input.IndexOf(endMarker, (startPos == "") ? 0 : ((int)double.Parse(startPos, cul))).ToString(cul);
                 if (this.LCompareEqual(endPos, ((-1.0)).ToString(cul)))
                 {
                     endMarker = "</FONT></STRONG><BR>";
-                    endPos = var__main_input.IndexOf(endMarker, (startPos == "") ? new int() : ((int)double.Parse(startPos, cul))).ToString(cul);
+                    endPos = var__main_input.IndexOf(endMarker, (startPos == "") ? 0 : ((int)double.Parse(startPos, cul))).ToString(cul);
                 }
                 if (this.LCompareEqual(endPos, ((-1.0)).ToString(cul)))
                 {
                     endMarker = "      &nbsp;";
-                    endPos = var__main_input.IndexOf(endMarker, (startPos == "") ? new int() : ((int)double.Parse(startPos, cul))).ToString(cul);
+                    endPos = var__main_input.IndexOf(endMarker, (startPos == "") ? 0 : ((int)double.Parse(startPos, cul))).ToString(cul);
                 }
-                header = this.Other.SubString(var__main_input, (startPos == "") ? new int() : ((int)double.Parse(startPos, cul)), ((endPos == "") ? new int() : ((int)double.Parse(endPos, cul))) - ((startPos == "") ? new int() : ((int)double.Parse(startPos, cul))));
+                header = this.Other.SubString(var__main_input, (startPos == "") ? 0 : ((int)double.Parse(startPos, cul)), ((endPos == "") ? 0 : ((int)double.Parse(endPos, cul))) - ((startPos == "") ? 0 : ((int)double.Parse(startPos, cul))));
                 return header;
             }
             catch (Exception exception)
@@ -317,36 +317,36 @@ namespace Dbasic
                     this.var__main_dragx = x;
                     this.var__main_dragy = y;
                 }
-                dx = (((x == "") ? new int() : ((int)double.Parse(x, cul))) - ((this.var__main_dragx == "") ? new int() : ((int)double.Parse(this.var__main_dragx, cul)))).ToString(cul);
-                dy = (((y == "") ? new int() : ((int)double.Parse(y, cul))) - ((this.var__main_dragy == "") ? new int() : ((int)double.Parse(this.var__main_dragy, cul)))).ToString(cul);
-                if (((dx == "") ? new int() : ((int)double.Parse(dx, cul))) < 0)
+                dx = (((x == "") ? 0 : ((int)double.Parse(x, cul))) - ((this.var__main_dragx == "") ? 0 : ((int)double.Parse(this.var__main_dragx, cul)))).ToString(cul);
+                dy = (((y == "") ? 0 : ((int)double.Parse(y, cul))) - ((this.var__main_dragy == "") ? 0 : ((int)double.Parse(this.var__main_dragy, cul)))).ToString(cul);
+                if (((dx == "") ? 0 : ((int)double.Parse(dx, cul))) < 0)
                 {
-                    this.__main_image1.Left = (int)(((this.__main_image1.Left / 1f) - 6f) * 1f);
-                    if ((this.__main_image1.Left / 1f) < -1000f)
+                    this.__main_image1.Left = (int)(((this.__main_image1.Left / fixX) - 6f) * fixX);
+                    if ((this.__main_image1.Left / fixX) < -1000f)
                     {
                         this.__main_image1.Left = -1000;
                     }
                 }
-                else if (((dx == "") ? new int() : ((int)double.Parse(dx, cul))) > 0)
+                else if (((dx == "") ? 0 : ((int)double.Parse(dx, cul))) > 0)
                 {
-                    this.__main_image1.Left = (int)(((this.__main_image1.Left / 1f) + 6f) * 1f);
-                    if ((this.__main_image1.Left / 1f) > 10f)
+                    this.__main_image1.Left = (int)(((this.__main_image1.Left / fixX) + 6f) * fixX);
+                    if ((this.__main_image1.Left / fixX) > 10f)
                     {
                         this.__main_image1.Left = 10;
                     }
                 }
-                if (((dy == "") ? new int() : ((int)double.Parse(dy, cul))) < 0)
+                if (((dy == "") ? 0 : ((int)double.Parse(dy, cul))) < 0)
                 {
-                    this.__main_image1.Top = (int)(((this.__main_image1.Top / 1f) - 6f) * 1f);
-                    if ((this.__main_image1.Top / 1f) < -1000f)
+                    this.__main_image1.Top = (int)(((this.__main_image1.Top / fixY) - 6f) * fixY);
+                    if ((this.__main_image1.Top / fixY) < -1000f)
                     {
                         this.__main_image1.Top = -1000;
                     }
                 }
-                else if (((dy == "") ? new int() : ((int)double.Parse(dy, cul))) > 0)
+                else if (((dy == "") ? 0 : ((int)double.Parse(dy, cul))) > 0)
                 {
-                    this.__main_image1.Top = (int)(((this.__main_image1.Top / 1f) + 6f) * 1f);
-                    if ((this.__main_image1.Top / 1f) > 10f)
+                    this.__main_image1.Top = (int)(((this.__main_image1.Top / fixY) + 6f) * fixY);
+                    if ((this.__main_image1.Top / fixY) > 10f)
                     {
                         this.__main_image1.Top = 10;
                     }
@@ -364,21 +364,21 @@ namespace Dbasic
         {
             try
             {
-                bool flag = false;
+                bool matched = false;
                 string selectedText = this.__main_context1.SelectedText;
                 while (true)
                 {
                     if (selectedText == "Zoom In (+)")
                     {
                         this.__main_zoom("I");
-                        flag = true;
+                        matched = true;
                     }
                     else if (selectedText == "Zoom Out (-)")
                     {
                         this.__main_zoom("O");
-                        flag = true;
+                        matched = true;
                     }
-                    if (flag || !(selectedText == ""))
+                    if (matched || !(selectedText == ""))
                     {
                         break;
                     }
@@ -399,50 +399,50 @@ namespace Dbasic
             {
                 if (this.LCompareEqual(var__main_onoff, "On"))
                 {
-                    this.__main_flb2.TextAlignment((Control)this.CEnhancedObject.GetControlStringOrRef("main", "LabelDay1"), (int)(double)this.__main_flb2.alLeft);
-                    this.__main_flb2.TextAlignment((Control)this.CEnhancedObject.GetControlStringOrRef("main", "LabelDay2"), (int)(double)this.__main_flb2.alLeft);
-                    this.__main_flb2.TextAlignment((Control)this.CEnhancedObject.GetControlStringOrRef("main", "LabelDay3"), (int)(double)this.__main_flb2.alLeft);
-                    this.__main_imageday2.Top = (int)(((this.__main_imageday1.Top / 1f) + (this.__main_imageday1.Height / 1f) + 5f) * 1f);
-                    this.__main_imageday2.Left = (int)((this.__main_imageday1.Left / 1f) * 1f);
-                    this.__main_imageday3.Top = (int)(((this.__main_imageday2.Top / 1f) + (this.__main_imageday2.Height / 1f) + 5f) * 1f);
-                    this.__main_imageday3.Left = (int)((this.__main_imageday1.Left / 1f) * 1f);
-                    this.__main_labelday1.Top = (int)(((this.__main_imageday1.Top / 1f) + 20f) * 1f);
-                    this.__main_labelday1.Left = (int)(((this.__main_imageday1.Left / 1f) + (this.__main_imageday1.Width / 1f) + 10f) * 1f);
-                    this.__main_labelday2.Top = (int)(((this.__main_imageday2.Top / 1f) + 20f) * 1f);
-                    this.__main_labelday2.Left = (int)((this.__main_labelday1.Left / 1f) * 1f);
-                    this.__main_labelday3.Top = (int)(((this.__main_imageday3.Top / 1f) + 20f) * 1f);
-                    this.__main_labelday3.Left = (int)((this.__main_labelday1.Left / 1f) * 1f);
+                    this.__main_flb2.TextAlignment((Control)this.CEnhancedObject.GetControlStringOrRef("main", "LabelDay1"), this.__main_flb2.alLeft);
+                    this.__main_flb2.TextAlignment((Control)this.CEnhancedObject.GetControlStringOrRef("main", "LabelDay2"), this.__main_flb2.alLeft);
+                    this.__main_flb2.TextAlignment((Control)this.CEnhancedObject.GetControlStringOrRef("main", "LabelDay3"), this.__main_flb2.alLeft);
+                    this.__main_imageday2.Top = (int)(((this.__main_imageday1.Top / fixY) + (this.__main_imageday1.Height / fixY) + 5f) * fixY);
+                    this.__main_imageday2.Left = (int)((this.__main_imageday1.Left / fixX) * fixX);
+                    this.__main_imageday3.Top = (int)(((this.__main_imageday2.Top / fixY) + (this.__main_imageday2.Height / fixY) + 5f) * fixY);
+                    this.__main_imageday3.Left = (int)((this.__main_imageday1.Left / fixX) * fixX);
+                    this.__main_labelday1.Top = (int)(((this.__main_imageday1.Top / fixY) + 20f) * fixY);
+                    this.__main_labelday1.Left = (int)(((this.__main_imageday1.Left / fixX) + (this.__main_imageday1.Width / fixX) + 10f) * fixX);
+                    this.__main_labelday2.Top = (int)(((this.__main_imageday2.Top / fixY) + 20f) * fixY);
+                    this.__main_labelday2.Left = (int)((this.__main_labelday1.Left / fixX) * fixX);
+                    this.__main_labelday3.Top = (int)(((this.__main_imageday3.Top / fixY) + 20f) * fixY);
+                    this.__main_labelday3.Left = (int)((this.__main_labelday1.Left / fixX) * fixX);
                     this.__main_labelday1.Width = 200;
                     this.__main_labelday2.Width = 180;
                     this.__main_labelday3.Width = 180;
                     this.__main_labelday1desc.Visible = bool.Parse("true".ToLower(cul));
-                    this.__main_labelday1desc.Left = (int)((this.__main_labelday1.Left / 1f) * 1f);
-                    this.__main_labelday1desc.Top = (int)(((this.__main_labelday1.Top / 1f) + 25f) * 1f);
+                    this.__main_labelday1desc.Left = (int)((this.__main_labelday1.Left / fixX) * fixX);
+                    this.__main_labelday1desc.Top = (int)(((this.__main_labelday1.Top / fixY) + 25f) * fixY);
                     this.__main_labelday2desc.Visible = bool.Parse("true".ToLower(cul));
-                    this.__main_labelday2desc.Left = (int)((this.__main_labelday1.Left / 1f) * 1f);
-                    this.__main_labelday2desc.Top = (int)(((this.__main_labelday2.Top / 1f) + 25f) * 1f);
+                    this.__main_labelday2desc.Left = (int)((this.__main_labelday1.Left / fixX) * fixX);
+                    this.__main_labelday2desc.Top = (int)(((this.__main_labelday2.Top / fixY) + 25f) * fixY);
                     this.__main_labelday3desc.Visible = bool.Parse("true".ToLower(cul));
-                    this.__main_labelday3desc.Left = (int)((this.__main_labelday1.Left / 1f) * 1f);
-                    this.__main_labelday3desc.Top = (int)(((this.__main_labelday3.Top / 1f) + 25f) * 1f);
+                    this.__main_labelday3desc.Left = (int)((this.__main_labelday1.Left / fixX) * fixX);
+                    this.__main_labelday3desc.Top = (int)(((this.__main_labelday3.Top / fixY) + 25f) * fixY);
                 }
                 else
                 {
-                    this.__main_imageday2.Top = (int)((this.__main_imageday1.Top / 1f) * 1f);
+                    this.__main_imageday2.Top = (int)((this.__main_imageday1.Top / fixY) * fixY);
                     this.__main_imageday2.Left = 190;
-                    this.__main_imageday3.Top = (int)((this.__main_imageday1.Top / 1f) * 1f);
+                    this.__main_imageday3.Top = (int)((this.__main_imageday1.Top / fixY) * fixY);
                     this.__main_imageday3.Left = 340;
                     this.__main_labelday1.Top = 372;
                     this.__main_labelday1.Left = 30;
-                    this.__main_labelday2.Top = (int)((this.__main_labelday1.Top / 1f) * 1f);
+                    this.__main_labelday2.Top = (int)((this.__main_labelday1.Top / fixY) * fixY);
                     this.__main_labelday2.Left = 174;
-                    this.__main_labelday3.Top = (int)((this.__main_labelday1.Top / 1f) * 1f);
+                    this.__main_labelday3.Top = (int)((this.__main_labelday1.Top / fixY) * fixY);
                     this.__main_labelday3.Left = 320;
                     this.__main_labelday1.Width = 130;
                     this.__main_labelday2.Width = 130;
                     this.__main_labelday3.Width = 130;
-                    this.__main_flb2.TextAlignment((Control)this.CEnhancedObject.GetControlStringOrRef("main", "LabelDay1"), (int)(double)this.__main_flb2.alCenter);
-                    this.__main_flb2.TextAlignment((Control)this.CEnhancedObject.GetControlStringOrRef("main", "LabelDay2"), (int)(double)this.__main_flb2.alCenter);
-                    this.__main_flb2.TextAlignment((Control)this.CEnhancedObject.GetControlStringOrRef("main", "LabelDay3"), (int)(double)this.__main_flb2.alCenter);
+                    this.__main_flb2.TextAlignment((Control)this.CEnhancedObject.GetControlStringOrRef("main", "LabelDay1"), this.__main_flb2.alCenter);
+                    this.__main_flb2.TextAlignment((Control)this.CEnhancedObject.GetControlStringOrRef("main", "LabelDay2"), this.__main_flb2.alCenter);
+                    this.__main_flb2.TextAlignment((Control)this.CEnhancedObject.GetControlStringOrRef("main", "LabelDay3"), this.__main_flb2.alCenter);
                     this.__main_labelday1desc.Visible = bool.Parse("false".ToLower(cul));
                     this.__main_labelday2desc.Visible = bool.Parse("false".ToLower(cul));
                     this.__main_labelday3desc.Visible = bool.Parse("false".ToLower(cul));
@@ -495,54 +495,53 @@ namespace Dbasic
 
         private string __main_merge_wind_png()
         {
-            string str;
             try
             {
-                this.__main_bitmapex1.Create2(450, 0x1a2);
+                this.__main_bitmapex1.Create2(450, 418);
                 this.__main_bitmapex3.Create1(this.var__main_cachepath + "wind_map.png");
                 if (this.htControls["__main_drawer"]!=null)
                 {
                     CEnhancedObject.htShemotAzamim.Remove(this.htControls["__main_drawer"]);
                 }
-                this.__main_drawer = new DrawerEx((System.Drawing.Image)this.__main_bitmapex1.Value);
+                this.__main_drawer = new DrawerEx(this.__main_bitmapex1.Value);
                 this.htControls["__main_drawer"] = this.__main_drawer;
                 CEnhancedObject.htShemotAzamim[this.__main_drawer] = "__main_drawer";
                 if (this.htControls["__main_srcrec"] != null)
                 {
                     CEnhancedObject.htShemotAzamim.Remove(this.htControls["__main_srcrec"]);
                 }
-                this.__main_srcrec = new RectangleEx(3, 0x30, (int)this.__main_bitmapex3.Width, (int)this.__main_bitmapex3.Height);
+                this.__main_srcrec = new RectangleEx(3, 48, this.__main_bitmapex3.Width, this.__main_bitmapex3.Height);
                 this.htControls["__main_srcrec"] = this.__main_srcrec;
                 CEnhancedObject.htShemotAzamim[this.__main_srcrec] = "__main_srcrec";
                 if (this.htControls["__main_dstrec"] != null)
                 {
                     CEnhancedObject.htShemotAzamim.Remove(this.htControls["__main_dstrec"]);
                 }
-                this.__main_dstrec = new RectangleEx(0, 0, 450, 0x1a2);
+                this.__main_dstrec = new RectangleEx(0, 0, 450, 418);
                 this.htControls["__main_dstrec"] = this.__main_dstrec;
                 CEnhancedObject.htShemotAzamim[this.__main_dstrec] = "__main_dstrec";
                 this.__main_drawer.DrawImage(this.__main_bitmapex3.Value, this.__main_srcrec.Value, this.__main_dstrec.Value, bool.Parse("false".ToLower(cul)));
-                this.__main_bitmapex2.Create2(0x97, 0x1a2);
+                this.__main_bitmapex2.Create2(151, 418);
                 this.__main_bitmapex3.Create1(this.b4pdir + @"\images\wind_map_Alpha.png");
                 if (this.htControls["__main_drawer"]!=null)
                 {
                     CEnhancedObject.htShemotAzamim.Remove(this.htControls["__main_drawer"]);
                 }
-                this.__main_drawer = new DrawerEx((System.Drawing.Image)this.__main_bitmapex2.Value);
+                this.__main_drawer = new DrawerEx(this.__main_bitmapex2.Value);
                 this.htControls["__main_drawer"] = this.__main_drawer;
                 CEnhancedObject.htShemotAzamim[this.__main_drawer] = "__main_drawer";
                 if (this.htControls["__main_srcrec"] != null)
                 {
                     CEnhancedObject.htShemotAzamim.Remove(this.htControls["__main_srcrec"]);
                 }
-                this.__main_srcrec = new RectangleEx(1, 0x30, (int)this.__main_bitmapex3.Width, (int)this.__main_bitmapex3.Height);
+                this.__main_srcrec = new RectangleEx(1, 48, this.__main_bitmapex3.Width, this.__main_bitmapex3.Height);
                 this.htControls["__main_srcrec"] = this.__main_srcrec;
                 CEnhancedObject.htShemotAzamim[this.__main_srcrec] = "__main_srcrec";
                 if (this.htControls["__main_dstrec"] != null)
                 {
                     CEnhancedObject.htShemotAzamim.Remove(this.htControls["__main_dstrec"]);
                 }
-                this.__main_dstrec = new RectangleEx(0, 0, 0x97, 0x1a2);
+                this.__main_dstrec = new RectangleEx(0, 0, 151, 418);
                 this.htControls["__main_dstrec"] = this.__main_dstrec;
                 CEnhancedObject.htShemotAzamim[this.__main_dstrec] = "__main_dstrec";
                 this.__main_drawer.DrawImage(this.__main_bitmapex3.Value, this.__main_srcrec.Value, this.__main_dstrec.Value, bool.Parse("false".ToLower(cul)));
@@ -551,12 +550,11 @@ namespace Dbasic
                 {
                     CEnhancedObject.htShemotAzamim.Remove(this.htControls["__main_srcrec"]);
                 }
-                this.__main_srcrec = new RectangleEx(0, 0, (int)this.__main_bitmapex1.Width, (int)this.__main_bitmapex1.Height);
+                this.__main_srcrec = new RectangleEx(0, 0, this.__main_bitmapex1.Width, this.__main_bitmapex1.Height);
                 this.htControls["__main_srcrec"] = this.__main_srcrec;
                 CEnhancedObject.htShemotAzamim[this.__main_srcrec] = "__main_srcrec";
                 this.__main_bitmapex3.AlphaPixelBlend(this.__main_bitmapex1.Value, this.__main_srcrec.Value, this.__main_bitmapex2.Value, 0, 0, bool.Parse("true".ToLower(cul)), -16777216);
-                str = "";
-                this.__main_bitmapex3.SaveImage(this.var__main_cachepath + "wind_map_merged.png", str);
+                this.__main_bitmapex3.SaveImage(this.var__main_cachepath + "wind_map_merged.png", "");
                 this.__main_set_image_size();
                 return "";
             }
@@ -586,7 +584,7 @@ namespace Dbasic
                     this.__main_image1.Refresh();
                 }
                 this.__main_label1.Text = this.var__main_gfromdt12hrs;
-                this.__main_label2.Text = "Last Update: " + new DateTime((this.var__main_glastupd12hrs == "") ? new int() : ((long)double.Parse(this.var__main_glastupd12hrs, cul))).ToString(this.dateFormat, cul) + " " + new DateTime((this.var__main_glastupd12hrs == "") ? new int() : ((long)double.Parse(this.var__main_glastupd12hrs, cul))).ToString(this.timeFormat, cul);
+                this.__main_label2.Text = "Last Update: " + new DateTime((this.var__main_glastupd12hrs == "") ? 0 : ((long)double.Parse(this.var__main_glastupd12hrs, cul))).ToString(this.dateFormat, cul) + " " + new DateTime((this.var__main_glastupd12hrs == "") ? 0 : ((long)double.Parse(this.var__main_glastupd12hrs, cul))).ToString(this.timeFormat, cul);
                 Cursor.Current = bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
                 this.__main_form1.show();
                 return "";
@@ -614,11 +612,11 @@ namespace Dbasic
                 this.htControls["__main_bin"] = this.__main_bin;
                 CEnhancedObject.htShemotAzamim[this.__main_bin] = "__main_bin";
                 keyLength = this.__main_bin.ReadInt16().ToString(cul);
-                this.var__main_s2 = new byte[(keyLength == "") ? new int() : ((int)double.Parse(keyLength, cul))];
-                this.__main_bin.ReadBytes((byte[])this.var__main_s2, (keyLength == "") ? new int() : ((int)double.Parse(keyLength, cul))).ToString(cul);
+                this.var__main_s2 = new byte[(keyLength == "") ? 0 : ((int)double.Parse(keyLength, cul))];
+                this.__main_bin.ReadBytes((byte[])this.var__main_s2, (keyLength == "") ? 0 : ((int)double.Parse(keyLength, cul)));
                 dataLength = this.__main_bin.ReadInt16().ToString(cul);
-                this.var__main_s3 = new byte[(dataLength == "") ? new int() : ((int)double.Parse(dataLength, cul))];
-                this.__main_bin.ReadBytes((byte[])this.var__main_s3, (dataLength == "") ? new int() : ((int)double.Parse(dataLength, cul))).ToString(cul);
+                this.var__main_s3 = new byte[(dataLength == "") ? 0 : ((int)double.Parse(dataLength, cul))];
+                this.__main_bin.ReadBytes((byte[])this.var__main_s3, (dataLength == "") ? 0 : ((int)double.Parse(dataLength, cul)));
                 if (this.htStreams.Contains("_main_c2"))
                 {
                     ((IStream)this.htStreams["_main_c2"]).Close();

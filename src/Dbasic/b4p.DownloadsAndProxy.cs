@@ -16,9 +16,9 @@ namespace Dbasic
 public partial class b4p
 {
     string __main_response_stream () {
-        string __ref0;
+        string result;
         try {
-            string _res;
+            string header;
             __main_response.Close();
             if (LCompareEqual(var__main_downloadtype, "1") || LCompareEqual(var__main_downloadtype, "3")) {
                 var__main_i = ((var__main_i == "" ? 0d : double.Parse(var__main_i, cul)) + 1d).ToString(cul);
@@ -26,10 +26,10 @@ public partial class b4p
                 __main_timer1.Enabled = bool.Parse("true".ToLower(cul));
             }
             else if (LCompareEqual(var__main_downloadtype, "2")) {
-                _res = __main_getheader(__main_response.AsyncString);
-                if (!LCompareEqual(_res, "")) {
+                header = __main_getheader(__main_response.AsyncString);
+                if (!LCompareEqual(header, "")) {
                     var__main_glastupd3hrs = System.DateTime.Now.Ticks.ToString(cul);
-                    var__main_gfromdt3hrs = _res;
+                    var__main_gfromdt3hrs = header;
                     __main_label1.Text = var__main_gfromdt3hrs;
                     __main_label2.Text = "Last Update: " + new System.DateTime((long)(var__main_glastupd3hrs == "" ? 0d : double.Parse(var__main_glastupd3hrs, cul))).ToString(dateFormat, cul) + " " + new System.DateTime((long)(var__main_glastupd3hrs == "" ? 0d : double.Parse(var__main_glastupd3hrs, cul))).ToString(timeFormat, cul);
                     __main_get3hrslocarr(__main_response.AsyncString);
@@ -37,10 +37,10 @@ public partial class b4p
                 }
             }
             else if (LCompareEqual(var__main_downloadtype, "4")) {
-                _res = __main_getheader(__main_response.AsyncString);
-                if (!LCompareEqual(_res, "")) {
+                header = __main_getheader(__main_response.AsyncString);
+                if (!LCompareEqual(header, "")) {
                     var__main_glastupd12hrs = System.DateTime.Now.Ticks.ToString(cul);
-                    var__main_gfromdt12hrs = _res;
+                    var__main_gfromdt12hrs = header;
                     __main_label1.Text = var__main_gfromdt12hrs;
                     __main_label2.Text = "Last Updated: " + new System.DateTime((long)(var__main_glastupd12hrs == "" ? 0d : double.Parse(var__main_glastupd12hrs, cul))).ToString(dateFormat, cul) + " " + new System.DateTime((long)(var__main_glastupd12hrs == "" ? 0d : double.Parse(var__main_glastupd12hrs, cul))).ToString(timeFormat, cul);
                     __main_get12hrsoutlook(__main_response.AsyncString);
@@ -85,18 +85,18 @@ public partial class b4p
                 __main_merge_wind_png();
             }
             Cursor.Current = Convert.ToBoolean(("false").ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
-            __ref0 = "";
+            result = "";
         }
         catch (Exception e) {
             ShowError(e, "__main_response_stream");
-            __ref0 = "";
+            result = "";
         }
-        return (string) __ref0;
+        return result;
     }
 
     
     string __main_request_response () {
-        string __ref1;
+        string result;
         try {
             if (__main_request.ResponseCode.ToString(cul) == "200") {
                 __main_response.Value = __main_request.AsyncResponse;
@@ -119,7 +119,7 @@ public partial class b4p
                     __main_response.GetAsyncString();
                 }
                 else {
-                    MessageBox.Show("Unknown downloadType!", "Weather@SG", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1).ToString(cul);
+                    MessageBox.Show("Unknown downloadType!", "Weather@SG", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 }
             }
             else if (__main_request.ResponseCode.ToString(cul) == "407") {
@@ -127,83 +127,71 @@ public partial class b4p
                 __main_panelproxy.Visible = bool.Parse("true".ToLower(cul));
             }
             else {
-                MessageBox.Show("Error getting response: " + __main_request.ErrorMessage + "\r\nResponse code: " + __main_request.ResponseCode.ToString(cul), "Weather@SG", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1).ToString(cul);
+                MessageBox.Show("Error getting response: " + __main_request.ErrorMessage + "\r\nResponse code: " + __main_request.ResponseCode.ToString(cul), "Weather@SG", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 Cursor.Current = Convert.ToBoolean(("false").ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
             }
-            __ref1 = "";
+            result = "";
         }
         catch (Exception e) {
             ShowError(e, "__main_request_response");
-            __ref1 = "";
+            result = "";
         }
-        return (string) __ref1;
+        return result;
     }
 
     
     string __main_getwsgdata (string var__main_input) {
-        string __ref2;
+        string result;
         try {
-            string var__main_glastupd;
-            string _yr;
-            string _mth;
-            string _day;
-            string _hr;
-            string _min;
-            string var__main_s;
-            string _s1;
-            string var__main_e;
-            string var__main_stmp;
-            string _s2;
-            _min = "0";
-            _s1 = "new Date(";
-            _s2 = ");var";
-            var__main_s = ((double)(var__main_input.IndexOf(_s1, 0)) + (double)(_s1.Length)).ToString(cul);
-            var__main_e = (var__main_input.IndexOf(_s2, (int)(var__main_s == "" ? 0d : double.Parse(var__main_s, cul)))).ToString(cul);
-            var__main_stmp = this.Other.SubString(var__main_input, (int)(var__main_s == "" ? 0d : double.Parse(var__main_s, cul)), (int)((var__main_e == "" ? 0d : double.Parse(var__main_e, cul)) - (var__main_s == "" ? 0d : double.Parse(var__main_s, cul))));
-            _yr = this.Other.SubString(var__main_stmp, 0, 4);
-            if (true) {
-                _mth = (double.Parse(this.Other.SubString(var__main_stmp, (int)(5d), (int)(2d)), cul) + 1d).ToString(cul);
+            string extraMinutes;
+            string year;
+            string month;
+            string day;
+            string hour;
+            string minute;
+            string startPos;
+            string startMarker;
+            string endPos;
+            string dateText;
+            string endMarker;
+            minute = "0";
+            startMarker = "new Date(";
+            endMarker = ");var";
+            startPos = (var__main_input.IndexOf(startMarker, 0) + startMarker.Length).ToString(cul);
+            endPos = (var__main_input.IndexOf(endMarker, (int)(startPos == "" ? 0d : double.Parse(startPos, cul)))).ToString(cul);
+            dateText = this.Other.SubString(var__main_input, (int)(startPos == "" ? 0d : double.Parse(startPos, cul)), (int)((endPos == "" ? 0d : double.Parse(endPos, cul)) - (startPos == "" ? 0d : double.Parse(startPos, cul))));
+            year = this.Other.SubString(dateText, 0, 4);
+            month = (double.Parse(this.Other.SubString(dateText, 5, 2), cul) + 1d).ToString(cul);
+            if (LCompareEqual(month, "13")) {
+                month = "1";
             }
-            if (LCompareEqual(_mth, "13")) {
-                _mth = "1";
-            }
-            if ((_mth.Length).ToString(cul) == "1") {
-                _mth = "0" + _mth;
+            if ((month.Length).ToString(cul) == "1") {
+                month = "0" + month;
             }
             
-            if (true) {
-                _day = this.Other.SubString(var__main_stmp, (int)(8d), (int)(2d));
-            }
-            if (true) {
-                _hr = this.Other.SubString(var__main_stmp, (int)(11d), (int)(2d));
-            }
-            if (true) {
-                _min = this.Other.SubString(var__main_stmp, (int)(14d), (int)(2d));
+            day = this.Other.SubString(dateText, 8, 2);
+            hour = this.Other.SubString(dateText, 11, 2);
+            minute = this.Other.SubString(dateText, 14, 2);
+            
+            extraMinutes = ((minute == "" ? 0d : double.Parse(minute, cul)) % 5d).ToString(cul);
+            minute = ((minute == "" ? 0d : double.Parse(minute, cul)) - (extraMinutes == "" ? 0d : double.Parse(extraMinutes, cul))).ToString(cul);
+            if ((minute.Length).ToString(cul) == "1") {
+                minute = "0" + minute;
             }
             
-            if (true) {
-                var__main_glastupd = ((_min == "" ? 0d : double.Parse(_min, cul)) % 5d).ToString(cul);
-            }
-            if (true) {
-                _min = ((_min == "" ? 0d : double.Parse(_min, cul)) - (var__main_glastupd == "" ? 0d : double.Parse(var__main_glastupd, cul))).ToString(cul);
-            }
-            if ((_min.Length).ToString(cul) == "1") {
-                _min = "0" + _min;
-            }
-            
-            var__main_url_wind_map = var__main_url_wind_path + _yr + _mth + _day + _hr + _min + "_0.png";
-            __ref2 = "";
+            var__main_url_wind_map = var__main_url_wind_path + year + month + day + hour + minute + "_0.png";
+            result = "";
         }
         catch (Exception e) {
             ShowError(e, "__main_getwsgdata");
-            __ref2 = "";
+            result = "";
         }
-        return (string) __ref2;
+        return result;
     }
 
 
     string __main_downloadfileasync (string var__main_url) {
-        string __ref3;
+        string result;
         try {
             if (htControls["__main_request"] != null) {
                 CEnhancedObject.htShemotAzamim.Remove(htControls["__main_request"]);
@@ -231,30 +219,24 @@ public partial class b4p
             
             __main_request.TimeOut = 50000;
             __main_request.GetAsyncResponse();
-            __ref3 = "";
+            result = "";
         }
         catch (Exception e) {
             ShowError(e, "__main_downloadfileasync");
-            __ref3 = "";
+            result = "";
         }
-        return (string) __ref3;
+        return result;
     }
 
 
     string __main_mnuwvgascr_click () {
-        string __ref4;
+        string result;
         try {
-            string var__main_guseproxy = "";
             string var__main_guseproxy2 = "";
-            string var__main_gproxyaddr = "";
             string var__main_gproxyaddr2 = "";
-            string var__main_gproxyport = "";
             string var__main_gproxyport2 = "";
-            string var__main_gusername = "";
             string var__main_gusername2 = "";
-            string var__main_gdomain = "";
             string var__main_gdomain2 = "";
-            string var__main_gsave = "";
             string var__main_gsave2 = "";
             if (__main_mnuwvgascr.Checked.ToString(cul).ToLower(cul) == "true") {
                 __main_mnuwvgascr.Checked = bool.Parse("false".ToLower(cul));
@@ -267,49 +249,13 @@ public partial class b4p
                 __main_wvga("On");
             }
             if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_configfile2)).ToString(cul).ToLower(cul) == "true") {
-                htStreams.Add("_main_c1", (object) new CStreamReader(System.IO.Path.Combine(b4pdir, var__main_configfile2),System.Text.Encoding.UTF8));
-                string _ref5;
-                if (true) {
-                    _ref5 = (((System.IO.StreamReader) htStreams["_main_c1"])).ReadLine();
-                    var__main_guseproxy = _ref5;
-                    var__main_guseproxy2 = _ref5 == null ? "@eof@" : var__main_guseproxy;
-                    
-                }
-                string _ref6;
-                if (true) {
-                    _ref6 = (((System.IO.StreamReader) htStreams["_main_c1"])).ReadLine();
-                    var__main_gproxyaddr = _ref6;
-                    var__main_gproxyaddr2 = _ref6 == null ? "@eof@" : var__main_gproxyaddr;
-                    
-                }
-                string _ref7;
-                if (true) {
-                    _ref7 = (((System.IO.StreamReader) htStreams["_main_c1"])).ReadLine();
-                    var__main_gproxyport = _ref7;
-                    var__main_gproxyport2 = _ref7 == null ? "@eof@" : var__main_gproxyport;
-                    
-                }
-                string _ref8;
-                if (true) {
-                    _ref8 = (((System.IO.StreamReader) htStreams["_main_c1"])).ReadLine();
-                    var__main_gusername = _ref8;
-                    var__main_gusername2 = _ref8 == null ? "@eof@" : var__main_gusername;
-                    
-                }
-                string _ref9;
-                if (true) {
-                    _ref9 = (((System.IO.StreamReader) htStreams["_main_c1"])).ReadLine();
-                    var__main_gdomain = _ref9;
-                    var__main_gdomain2 = _ref9 == null ? "@eof@" : var__main_gdomain;
-                    
-                }
-                string _ref10;
-                if (true) {
-                    _ref10 = (((System.IO.StreamReader) htStreams["_main_c1"])).ReadLine();
-                    var__main_gsave = _ref10;
-                    var__main_gsave2 = _ref10 == null ? "@eof@" : var__main_gsave;
-                    
-                }
+                htStreams.Add("_main_c1", new CStreamReader(System.IO.Path.Combine(b4pdir, var__main_configfile2),System.Text.Encoding.UTF8));
+                var__main_guseproxy2 = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine() ?? "@eof@";
+                var__main_gproxyaddr2 = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine() ?? "@eof@";
+                var__main_gproxyport2 = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine() ?? "@eof@";
+                var__main_gusername2 = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine() ?? "@eof@";
+                var__main_gdomain2 = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine() ?? "@eof@";
+                var__main_gsave2 = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine() ?? "@eof@";
                 if (htStreams.Contains("_main_c1")) {
                     ((IStream) htStreams["_main_c1"]).Close();
                     htStreams.Remove("_main_c1");
@@ -318,50 +264,50 @@ public partial class b4p
                 
             }
             
-            htStreams.Add("_main_c1", (object) new CStreamWriter(System.IO.Path.Combine(b4pdir, var__main_configfile2),false,System.Text.Encoding.UTF8));
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_guseproxy2);
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_gproxyaddr2);
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_gproxyport2);
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_gusername2);
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_gdomain2);
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_gsave2);
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_gwvgascreen);
+            htStreams.Add("_main_c1", new CStreamWriter(System.IO.Path.Combine(b4pdir, var__main_configfile2),false,System.Text.Encoding.UTF8));
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_guseproxy2);
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_gproxyaddr2);
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_gproxyport2);
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_gusername2);
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_gdomain2);
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_gsave2);
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_gwvgascreen);
             if (htStreams.Contains("_main_c1")) {
                 ((IStream) htStreams["_main_c1"]).Close();
                 htStreams.Remove("_main_c1");
                 System.GC.Collect();
             }
             
-            __ref4 = "";
+            result = "";
         }
         catch (Exception e) {
             ShowError(e, "__main_mnuwvgascr_click");
-            __ref4 = "";
+            result = "";
         }
-        return (string) __ref4;
+        return result;
     }
 
 
     string __main_encrypt (string var__main_input) {
-        string __ref12;
+        string result;
         try {
-            string var__main_klen;
-            string _len;
+            string keyLength;
+            string dataLength;
             __main_tripledes.GenerateKey();
             var__main_key = __main_tripledes.Key;
-            var__main_klen = ((System.Array)var__main_key).GetLength(0).ToString(cul);
+            keyLength = ((System.Array)var__main_key).GetLength(0).ToString(cul);
             var__main_code = __main_tripledes.EncryptString(var__main_input);
-            _len = ((System.Array)var__main_code).GetLength(0).ToString(cul);
-            htStreams.Add("_main_c1", (object) new CStreamRandom(System.IO.Path.Combine(b4pdir, var__main_configfile),System.IO.FileMode.OpenOrCreate,System.IO.FileAccess.ReadWrite));
+            dataLength = ((System.Array)var__main_code).GetLength(0).ToString(cul);
+            htStreams.Add("_main_c1", new CStreamRandom(System.IO.Path.Combine(b4pdir, var__main_configfile),System.IO.FileMode.OpenOrCreate,System.IO.FileAccess.ReadWrite));
             if (htControls["__main_bin"] != null) {
                 CEnhancedObject.htShemotAzamim.Remove(htControls["__main_bin"]);
             }
             __main_bin = new BinaryFile.BinaryFile ((System.IO.Stream)htStreams["_main_c1"],bool.Parse("true".ToLower(cul)));
             htControls["__main_bin"] = __main_bin;
             CEnhancedObject.htShemotAzamim[__main_bin] = "__main_bin";
-            __main_bin.WriteInt16((short)(var__main_klen == "" ? 0d : double.Parse(var__main_klen, cul)));
+            __main_bin.WriteInt16((short)(keyLength == "" ? 0d : double.Parse(keyLength, cul)));
             __main_bin.WriteBytes((byte[])var__main_key);
-            __main_bin.WriteInt16((short)(_len == "" ? 0d : double.Parse(_len, cul)));
+            __main_bin.WriteInt16((short)(dataLength == "" ? 0d : double.Parse(dataLength, cul)));
             __main_bin.WriteBytes((byte[])var__main_code);
             if (htStreams.Contains("_main_c1")) {
                 ((IStream) htStreams["_main_c1"]).Close();
@@ -369,18 +315,18 @@ public partial class b4p
                 System.GC.Collect();
             }
             
-            __ref12 = "";
+            result = "";
         }
         catch (Exception e) {
             ShowError(e, "__main_encrypt");
-            __ref12 = "";
+            result = "";
         }
-        return (string) __ref12;
+        return result;
     }
 
 
     string __main_bok_click () {
-        string __ref13;
+        string result;
         try {
             if (__main_cbuseproxy.Checked.ToString(cul).ToLower(cul) == "true") {
                 var__main_guseproxy = "1";
@@ -402,30 +348,30 @@ public partial class b4p
             }
             
             __main_panelproxy.Visible = bool.Parse("false".ToLower(cul));
-            __ref13 = "";
+            result = "";
         }
         catch (Exception e) {
             ShowError(e, "__main_bok_click");
-            __ref13 = "";
+            result = "";
         }
-        return (string) __ref13;
+        return result;
     }
 
 
     string __main_trim (string var__main_strg) {
-        string __ref14;
+        string result;
         try {
-            __ref14 = __main_rtrim(__main_ltrim(var__main_strg));
+            result = __main_rtrim(__main_ltrim(var__main_strg));
         }
         catch (Exception e) {
             ShowError(e, "__main_trim");
-            __ref14 = "";
+            result = "";
         }
-        return (string) __ref14;
+        return result;
     }
     
     string __main_mnuexit_click () {
-        string __ref15;
+        string result;
         try {
             if (mainForm != null) {
                 mainForm.Close();
@@ -434,21 +380,21 @@ public partial class b4p
                 CloseProgram();
             }
             
-            __ref15 = "";
+            result = "";
         }
         catch (Exception e) {
             ShowError(e, "__main_mnuexit_click");
-            __ref15 = "";
+            result = "";
         }
-        return (string) __ref15;
+        return result;
     }
 
 
     string __main_zoom (string var__main_io) {
-        string __ref16;
+        string result;
         try {
             __main_bitmapex1.Create1(var__main_cachepath + var__main_gimage);
-            var__main_zoomtmp = (__main_panelbg.Height / 1).ToString(cul);
+            var__main_zoomtmp = (__main_panelbg.Height / fixY).ToString(cul);
             if (LCompareEqual(var__main_io, "I")) {
                 var__main_gzoomlevel = ((var__main_gzoomlevel == "" ? 0d : double.Parse(var__main_gzoomlevel, cul)) + 1d).ToString(cul);
             }
@@ -457,17 +403,17 @@ public partial class b4p
             }
             if ((var__main_gzoomlevel == "" ? 0d : double.Parse(var__main_gzoomlevel, cul)) > 3) {
                 var__main_gzoomlevel = "3";
-                MessageBox.Show("Already at maximum zoom!", "Weather@SG", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1).ToString(cul);
+                MessageBox.Show("Already at maximum zoom!", "Weather@SG", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                 return "";
             }
             else if ((var__main_gzoomlevel == "" ? 0d : double.Parse(var__main_gzoomlevel, cul)) < 0) {
                 var__main_gzoomlevel = "0";
-                MessageBox.Show("Already at minimum zoom!", "Weather@SG", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1).ToString(cul);
+                MessageBox.Show("Already at minimum zoom!", "Weather@SG", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                 return "";
             }
             
             if (LCompareEqual(var__main_gzoomlevel, "0")) {
-                var__main_zoomtmp = (__main_panelbg.Height / 1).ToString(cul);
+                var__main_zoomtmp = (__main_panelbg.Height / fixY).ToString(cul);
             }
             else if (LCompareEqual(var__main_gzoomlevel, "1")) {
                 var__main_zoomtmp = ((var__main_zoomtmp == "" ? 0d : double.Parse(var__main_zoomtmp, cul)) + (double.Parse(var__main_zoomtmp, cul) / 100d * 25d)).ToString(cul);
@@ -481,124 +427,110 @@ public partial class b4p
             
             var__main_zoomp = (Math.Round((double.Parse(var__main_zoomtmp, cul)) / __main_bitmapex1.Height * 100d, 0)).ToString(cul);
             __main_bitmapex1.Zoom((int)(var__main_zoomp == "" ? 0d : double.Parse(var__main_zoomp, cul)));
-            if (true) {
-                __main_image1.Width = (int)(__main_bitmapex1.Width * 1d);
-            }
+            __main_image1.Width = (int)(__main_bitmapex1.Width * fixX);
             
-            if (true) {
-                __main_image1.Height = (int)(__main_bitmapex1.Height * 1d);
-            }
+            __main_image1.Height = (int)(__main_bitmapex1.Height * fixY);
             
             __main_image1.MyBitmap = Other.GetBitmapFromString(__main_bitmapex1.Value);
             __main_image1.Refresh();
-            __ref16 = "";
+            result = "";
         }
         catch (Exception e) {
             ShowError(e, "__main_zoom");
-            __ref16 = "";
+            result = "";
         }
-        return (string) __ref16;
+        return result;
     }
 
 
     string __main_timerscroll_tick () {
-        string __ref17;
+        string result;
         try {
             var__main_rst = "true";
-            __ref17 = "";
+            result = "";
         }
         catch (Exception e) {
             ShowError(e, "__main_timerscroll_tick");
-            __ref17 = "";
+            result = "";
         }
-        return (string) __ref17;
+        return result;
     }
     
     string __main_mnuproxy_click () {
-        string __ref18;
+        string result;
         try {
-            if (true) {
-                __main_panelproxy.Left = (int)(((double)(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / 1d) / 2d - (__main_panelproxy.Width / 1 / 2d)) * 1d);
-            }
+            __main_panelproxy.Left = (int)((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / fixX / 2d - (__main_panelproxy.Width / fixX / 2d)) * fixX);
             
-            if (true) {
-                __main_panelproxy.Top = (int)(((double)((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / 1d) / 2d - (__main_panelproxy.Height / 1 / 2d)) * 1d);
-            }
+            __main_panelproxy.Top = (int)(((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY / 2d - (__main_panelproxy.Height / fixY / 2d)) * fixY);
             
             __main_panelproxy.Visible = bool.Parse("true".ToLower(cul));
-            __ref18 = "";
+            result = "";
         }
         catch (Exception e) {
             ShowError(e, "__main_mnuproxy_click");
-            __ref18 = "";
+            result = "";
         }
-        return (string) __ref18;
+        return result;
     }
 
 
     string __main_saveconfig2 () {
-        string __ref19;
+        string result;
         try {
-            htStreams.Add("_main_c1", (object) new CStreamWriter(System.IO.Path.Combine(b4pdir, var__main_configfile2),false,System.Text.Encoding.UTF8));
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_guseproxy);
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_gproxyaddr);
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_gproxyport);
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_gusername);
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_gdomain);
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_gsave);
-            (((System.IO.StreamWriter) htStreams["_main_c1"])).WriteLine(var__main_gwvgascreen);
+            htStreams.Add("_main_c1", new CStreamWriter(System.IO.Path.Combine(b4pdir, var__main_configfile2),false,System.Text.Encoding.UTF8));
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_guseproxy);
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_gproxyaddr);
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_gproxyport);
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_gusername);
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_gdomain);
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_gsave);
+            ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(var__main_gwvgascreen);
             if (htStreams.Contains("_main_c1")) {
                 ((IStream) htStreams["_main_c1"]).Close();
                 htStreams.Remove("_main_c1");
                 System.GC.Collect();
             }
             
-            __ref19 = "";
+            result = "";
         }
         catch (Exception e) {
             ShowError(e, "__main_saveconfig2");
-            __ref19 = "";
+            result = "";
         }
-        return (string) __ref19;
+        return result;
     }
     
     string __main_getwlanstate () {
-        string __ref20;
+        string result;
         try {
             string var__main_state;
             string var__main_Name;
-            double __limit1;
-            double __index1;
+            double lastIndex;
+            double index;
             var__main_state = "0";
             if (cPPC.ToLower(cul) == "true") {
                 var__main_regnames = __main_reg.GetValueNames("System\\State\\Hardware\\");
                 var__main_i = "0";
-                __limit1 = ((System.Array)var__main_regnames).GetLength(0) - 1d;
-                __index1 = double.Parse(var__main_i, cul);
-                while (__index1 <= __limit1) {
-                    string _ref21;
-                    if (true) {
-                        _ref21 = ((string[])var__main_regnames)[(int)(var__main_i == "" ? 0d : double.Parse(var__main_i, cul))];
-                        var__main_Name = _ref21;
-                        var__main_Name = _ref21 == null ? "" : var__main_Name;
-                        
-                    }
+                lastIndex = ((System.Array)var__main_regnames).GetLength(0) - 1d;
+                index = double.Parse(var__main_i, cul);
+                while (index <= lastIndex) {
+                    var__main_Name = ((string[])var__main_regnames)[(int)(var__main_i == "" ? 0d : double.Parse(var__main_i, cul))] ?? "";
                     if (LCompareEqual(var__main_Name, "Wifi")) {
                         var__main_state = this.Other.GetStringFromObject(__main_reg.GetValue("System\\State\\Hardware\\", "Wifi"));
                     }
                     
-                    __index1 = double.Parse(var__main_i, cul) + 1d;
-                    var__main_i = __index1.ToString(cul);
+                    index = double.Parse(var__main_i, cul) + 1d;
+                    var__main_i = index.ToString(cul);
                 }
             }
             
-            __ref20 = var__main_state;
+            result = var__main_state;
         }
         catch (Exception e) {
             ShowError(e, "__main_getwlanstate");
-            __ref20 = "";
+            result = "";
         }
-        return (string) __ref20;
+        return result;
     }
 }
 }

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 
 using System.Drawing;
 
-using System.Globalization;   // This is the namespace for Globalization
-
-using Dbasic;
 using Dbasic.EnhancedControls;
 
 
@@ -138,9 +135,9 @@ namespace Dbasic
 
 				return "";
 			}
-			catch (System.Exception __exception__)
+			catch (System.Exception ex)
 			{
-				ShowError(__exception__, "__main_timer1_tick");
+				ShowError(ex, "__main_timer1_tick");
 				return "";
 			}
 		}
@@ -233,9 +230,9 @@ namespace Dbasic
 
 				return "";
 			}
-			catch (System.Exception __exception__)
+			catch (System.Exception ex)
 			{
-				ShowError(__exception__, "__main_updatemainscreen");
+				ShowError(ex, "__main_updatemainscreen");
 				return "";
 			}
 		}
@@ -243,7 +240,7 @@ namespace Dbasic
 
 
 		/// <summary>
-		/// Closes the main form.
+		/// Closes the map form, which leaves the main form in view.
 		/// </summary>
 		private string __main_ibuttonback_click()
 		{
@@ -254,9 +251,9 @@ namespace Dbasic
 
 				return "";
 			}
-			catch (System.Exception __exception__)
+			catch (System.Exception ex)
 			{
-				ShowError(__exception__, "__main_ibuttonback_click");
+				ShowError(ex, "__main_ibuttonback_click");
 				return "";
 			}
 		}

@@ -6,13 +6,11 @@ namespace Dbasic
 		private string __main_app_start()
 {
 			string var__main_filepath = "";
-			string var__main_color = "";
-			string var__main_text = "";
-			string var__main_testy = "";
+			string var__main_month = "";
 			string var__main_sLine = "";
 			string var__main_sInput = "";
 			string var__main_cTemp = "";
-			string var__main_testxxxx = "";
+			string var__main_lineindex = "";
 			string var__main_gnow = "";
 
 			
@@ -21,8 +19,8 @@ namespace Dbasic
 				// Usable height is screen height minus 52 scaled by scaleY. Above 400 the VGA
 				// layout is used: 640 high with scaleY 2 gives 536, so VGA; 320 with scaleY 1
 				// gives 268, so not.
-				if (((((((System.Windows.Forms.Screen.PrimaryScreen).Bounds.Height) - (52 * scaleY)) / 1) > 400)))
-				{					__main_changetovga();					(__main_panel4).Top = ((int)((((((System.Windows.Forms.Screen.PrimaryScreen).Bounds.Height) - (52 * scaleY)) / 1) - 10) * 1));					(__main_panelbg).Height = ((int)(((((__main_panel4).Top / 1) - ((__main_panelbg).Top / 1))) * 1));
+				if (((((((System.Windows.Forms.Screen.PrimaryScreen).Bounds.Height) - (52 * scaleY)) / fixY) > 400)))
+				{					__main_changetovga();					(__main_panel4).Top = ((int)((((((System.Windows.Forms.Screen.PrimaryScreen).Bounds.Height) - (52 * scaleY)) / fixY) - 10) * fixY));					(__main_panelbg).Height = ((int)(((((__main_panel4).Top / fixY) - ((__main_panelbg).Top / fixY))) * fixY));
 				}
 				// The existence result is compared as lowercased text. A missing cache directory
 				// is created, and no cache load is tried, because a new directory holds no cache
@@ -35,11 +33,11 @@ namespace Dbasic
 					// cachepath is concatenated, not combined, so it must end with a separator for
 					// cache.xml to land inside it.
 					var__main_filepath = var__main_cachepath + "cache.xml";					
-					if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_filepath)).ToString(cul)).ToLower(cul).ToLower(cul) == "true")
+					if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_filepath)).ToString(cul)).ToLower(cul) == "true")
 					{						__main_loadcache(var__main_filepath);						__main_updatemainscreen();
 					}
 				}				
-				if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_configfile2)).ToString(cul)).ToLower(cul).ToLower(cul) == "true")
+				if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_configfile2)).ToString(cul)).ToLower(cul) == "true")
 				{					__main_loadconfig2();
 				}
 				// Each library object follows one pattern. The previous instance's reverse-name
@@ -58,16 +56,16 @@ namespace Dbasic
 				}
 				else
 				{					
-					__main_flb2.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LabelDay1"), (int)__main_flb2.alCenter);
-					__main_flb2.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LabelDay2"), (int)__main_flb2.alCenter);
-					__main_flb2.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LabelDay3"), (int)__main_flb2.alCenter);
+					__main_flb2.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LabelDay1"), __main_flb2.alCenter);
+					__main_flb2.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LabelDay2"), __main_flb2.alCenter);
+					__main_flb2.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LabelDay3"), __main_flb2.alCenter);
 				}				
-				__main_flb2.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LabelLastUpdated"), (int)__main_flb2.alCenter);				
+				__main_flb2.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LabelLastUpdated"), __main_flb2.alCenter);				
 				__main_flb2.SetPasswordTextBox((System.Windows.Forms.TextBox)CEnhancedObject.GetControlStringOrRef("main", "tbPass"));				
-				(__main_labellastupdated).Top = ((int)((((((System.Windows.Forms.Screen.PrimaryScreen).Bounds.Height) - (52 * scaleY)) / 1) - 30) * 1));
+				(__main_labellastupdated).Top = ((int)((((((System.Windows.Forms.Screen.PrimaryScreen).Bounds.Height) - (52 * scaleY)) / fixY) - 30) * fixY));
 				__main_image3.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\images\\panel_top.png"));
 				__main_image2.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\images\\panel_bottom.png"));
-				(__main_image2).Height = ((int)((((((System.Windows.Forms.Screen.PrimaryScreen).Bounds.Height) - (52 * scaleY)) / 1) - (((__main_image3).Top / 1)) - (((__main_image3).Height / 1)) - 4) * 1));
+				(__main_image2).Height = ((int)((((((System.Windows.Forms.Screen.PrimaryScreen).Bounds.Height) - (52 * scaleY)) / fixY) - (((__main_image3).Top / fixY)) - (((__main_image3).Height / fixY)) - 4) * fixY));
 				// The current time is captured once as a ticks string, so the weekday and month
 				// below come from the same instant.
 				var__main_gnow = ((System.DateTime.Now).Ticks).ToString(cul);
@@ -77,8 +75,8 @@ namespace Dbasic
 				dateFormat = (("ddd").ToLower(cul)).Replace("m", "M");
 				var__main_cTemp = new System.DateTime((long)(var__main_gnow == "" ? 0 : double.Parse(var__main_gnow,cul))).ToString(dateFormat,cul);
 				dateFormat = (("mmm").ToLower(cul)).Replace("m", "M");
-				var__main_testy = new System.DateTime((long)(var__main_gnow == "" ? 0 : double.Parse(var__main_gnow,cul))).ToString(dateFormat,cul);
-				__main_labelday.Text = (var__main_cTemp + ", " + ((System.DateTime.Now).Day).ToString(cul) + "/" + var__main_testy);
+				var__main_month = new System.DateTime((long)(var__main_gnow == "" ? 0 : double.Parse(var__main_gnow,cul))).ToString(dateFormat,cul);
+				__main_labelday.Text = (var__main_cTemp + ", " + ((System.DateTime.Now).Day).ToString(cul) + "/" + var__main_month);
 				// dateFormat and timeFormat are shared. The radar, rain and wind pages use them
 				// for their Last Update labels, so they must be set before any of those pages can
 				// be shown. This gives "MM/dd/yyyy" and a 12-hour "hh:mm tt".
@@ -94,9 +92,9 @@ namespace Dbasic
 				htControls["__main_flb"] = __main_flb;
 				CEnhancedObject.htShemotAzamim[__main_flb] = "__main_flb";
 				__main_flb.FullScreen(((bool.Parse(("true".ToLower(cul))))));
-				__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LabelTitle"), (int)__main_flb.alCenter);
-				__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "Label1"), (int)__main_flb.alCenter);
-				__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "Label2"), (int)__main_flb.alCenter);				
+				__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "LabelTitle"), __main_flb.alCenter);
+				__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "Label1"), __main_flb.alCenter);
+				__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "Label2"), __main_flb.alCenter);				
 
 				if (htControls["__main_obj"] != null)
 				{ CEnhancedObject.htShemotAzamim.Remove(htControls["__main_obj"]); }
@@ -145,7 +143,7 @@ namespace Dbasic
 				// Path.Combine returns its second argument when that argument is rooted. With a
 				// rooted b4pdir the file read is b4pdir\mapping.txt.
 				if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, (b4pdir + "\\mapping.txt")))).ToString(cul).ToLower(cul) == "true")
-				{					var__main_testxxxx = "0";					
+				{					var__main_lineindex = "0";					
 					
 					htStreams.Add("_main_c1", new CStreamReader(System.IO.Path.Combine(b4pdir, (b4pdir + "\\mapping.txt")), System.Text.Encoding.ASCII));
 					// ReadLine returns null at end of file, which becomes the "@eof@" sentinel. An
@@ -158,9 +156,9 @@ namespace Dbasic
 						// throws, and ShowError then skips the rest of startup. Line n fills slot
 						// n of both arrays.
 						var__main_arrimages = var__main_sInput.Split(("|").ToCharArray());
-						((string[])var__main_weatherdetailimages)[(int)(var__main_testxxxx == "" ? 0 : double.Parse(var__main_testxxxx,cul))] = __main_rtrim(((string[])var__main_arrimages)[2] == null ? "" : ((string[])var__main_arrimages)[2]);
-						((string[])var__main_weatherdetailimages2)[(int)(var__main_testxxxx == "" ? 0 : double.Parse(var__main_testxxxx,cul))] = __main_rtrim(((string[])var__main_arrimages)[3] == null ? "" : ((string[])var__main_arrimages)[3]);
-						var__main_testxxxx = (((var__main_testxxxx == "" ? 0 : double.Parse(var__main_testxxxx,cul)) + 1)).ToString(cul);
+						((string[])var__main_weatherdetailimages)[(int)(var__main_lineindex == "" ? 0 : double.Parse(var__main_lineindex,cul))] = __main_rtrim(((string[])var__main_arrimages)[2] == null ? "" : ((string[])var__main_arrimages)[2]);
+						((string[])var__main_weatherdetailimages2)[(int)(var__main_lineindex == "" ? 0 : double.Parse(var__main_lineindex,cul))] = __main_rtrim(((string[])var__main_arrimages)[3] == null ? "" : ((string[])var__main_arrimages)[3]);
+						var__main_lineindex = (((var__main_lineindex == "" ? 0 : double.Parse(var__main_lineindex,cul)) + 1)).ToString(cul);
 						
 						if ((var__main_cTemp = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine()) != null)
 						{var__main_sInput = var__main_cTemp;
@@ -182,7 +180,7 @@ namespace Dbasic
 				var__main_sizes = __main_tripledes.LegalKeySizes;
 				var__main_sizes = __main_tripledes.LegalBlockSizes;
 				__main_tripledes.Mode = 2;
-				if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_configfile))).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_configfile))).ToString(cul).ToLower(cul) == "true")
 				{					
 					// The stored credentials are decrypted only if the config file exists.
 					// Otherwise guserpass keeps its prior value.
@@ -300,7 +298,7 @@ namespace Dbasic
 				
 				// With no cached gif, a blank image is shown and sizing is skipped, so the
 				// previous zoom and offsets remain.
-				if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, (var__main_cachepath + "weather_radar.gif")))).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, (var__main_cachepath + "weather_radar.gif")))).ToString(cul).ToLower(cul) == "true")
 				{					__main_set_image_size();
 				}
 				else
@@ -378,7 +376,7 @@ namespace Dbasic
 				var__main_downloadtype = "15";
 				var__main_gimage = "wind_map_merged.png";
 				
-				if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, (var__main_cachepath + var__main_gimage)))).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, (var__main_cachepath + var__main_gimage)))).ToString(cul).ToLower(cul) == "true")
 				{					__main_set_image_size();
 				}
 				else
@@ -416,7 +414,7 @@ namespace Dbasic
 				__main_labeltitle.Text = ("Rain Areas");
 				var__main_downloadtype = "6";
 				
-				if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, (var__main_cachepath + "rain_area.gif")))).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, (var__main_cachepath + "rain_area.gif")))).ToString(cul).ToLower(cul) == "true")
 				{					__main_set_image_size();
 				}
 				else
@@ -476,9 +474,8 @@ namespace Dbasic
 {
 			string var__main_i = "";
 			string var__main_res = "";
-			string var__main_temp = "";
 			string var__main_arrSize1 = "";
-			double d, __postforloop1;
+			double size, index;
 			
 			try
 			{                
@@ -487,14 +484,14 @@ namespace Dbasic
 				// null slot compares as "". With no match it returns "".
 				var__main_arrSize1 = ((System.Array)var__main_weatherdetailimages).GetLength(0).ToString(cul);
 				var__main_i = "0";
-				d = double.Parse(var__main_arrSize1,cul);__postforloop1 = double.Parse(var__main_i,cul);
-				while ((__postforloop1 < d)){
+				size = double.Parse(var__main_arrSize1,cul);index = double.Parse(var__main_i,cul);
+				while ((index < size)){
 					if (CompareEqual(var__main_input, ((string[])var__main_weatherdetailimages)[(int)(var__main_i == "" ? 0 : double.Parse(var__main_i,cul))] == null ? "" : ((string[])var__main_weatherdetailimages)[(int)(var__main_i == "" ? 0 : double.Parse(var__main_i,cul))]))
 					{						
 						var__main_res = ((string[])var__main_weatherdetailimages2)[(int)(var__main_i == "" ? 0 : double.Parse(var__main_i,cul))];
 						return (var__main_res == null ? "" : var__main_res);
 					}
-					var__main_i = (__postforloop1 = __postforloop1 + 1).ToString(cul);
+					var__main_i = (index = index + 1).ToString(cul);
 				}
 				var__main_res = "";
 				return (var__main_res);
@@ -518,14 +515,8 @@ namespace Dbasic
 		/// </summary>
 		private string __main_savecache(string var__main_filepath)
 {
-			string var__main_x = "";
-			string var__main_y = "";
-			string var__main_z = "";
-			string var__main_t = "";
-			string var__main_v = "";
-			string var__main_w = "";
 			string var__main_i = "";
-			double d, __postforloop2a, f, __postforloop2b;
+			double lastDay, day, lastColumn, column;
 			
 			try
 			{
@@ -557,8 +548,8 @@ namespace Dbasic
 				var__main_i = "0";
 				// The bound is inclusive, so rows 0 to 2 of arr3days are written. Columns 0 to 3
 				// are day, image, description and temperature.
-				d = 2;__postforloop2a = double.Parse(var__main_i,cul);
-				while ((__postforloop2a <= d)){
+				lastDay = 2;day = double.Parse(var__main_i,cul);
+				while ((day <= lastDay)){
 					__main_wtr.WriteStartElement("Day");
 					__main_wtr.WriteString(((string[,])var__main_arr3days)[(int)(var__main_i == "" ? 0 : double.Parse(var__main_i,cul)), 0] == null ? "" : ((string[,])var__main_arr3days)[(int)(var__main_i == "" ? 0 : double.Parse(var__main_i,cul)), 0]);
 					__main_wtr.WriteEndElement();
@@ -571,7 +562,7 @@ namespace Dbasic
 					__main_wtr.WriteStartElement("temperature");
 					__main_wtr.WriteString(((string[,])var__main_arr3days)[(int)(var__main_i == "" ? 0 : double.Parse(var__main_i,cul)), 3] == null ? "" : ((string[,])var__main_arr3days)[(int)(var__main_i == "" ? 0 : double.Parse(var__main_i,cul)), 3]);
 					__main_wtr.WriteEndElement();
-					var__main_i = (__postforloop2a = __postforloop2a + 1).ToString(cul);
+					var__main_i = (day = day + 1).ToString(cul);
 				}
 				__main_wtr.WriteEndElement();
 				__main_wtr.WriteStartElement("PSI");
@@ -595,15 +586,15 @@ namespace Dbasic
 				var__main_i = "0";
 				// The bound is inclusive, so columns 0 to 3 of arr12hforecast are written. Row 0
 				// holds the location and row 1 the description.
-				f = 3;__postforloop2b = double.Parse(var__main_i,cul);
-				while ((__postforloop2b <= f)){
+				lastColumn = 3;column = double.Parse(var__main_i,cul);
+				while ((column <= lastColumn)){
 					__main_wtr.WriteStartElement("Loc");
 					__main_wtr.WriteString(((string[,])var__main_arr12hforecast)[0, (int)(var__main_i == "" ? 0 : double.Parse(var__main_i,cul))] == null ? "" : ((string[,])var__main_arr12hforecast)[0, (int)(var__main_i == "" ? 0 : double.Parse(var__main_i,cul))]);
 					__main_wtr.WriteEndElement();
 					__main_wtr.WriteStartElement("Desc");
 					__main_wtr.WriteString(((string[,])var__main_arr12hforecast)[1, (int)(var__main_i == "" ? 0 : double.Parse(var__main_i,cul))] == null ? "" : ((string[,])var__main_arr12hforecast)[1, (int)(var__main_i == "" ? 0 : double.Parse(var__main_i,cul))]);
 					__main_wtr.WriteEndElement();
-					var__main_i = (__postforloop2b = __postforloop2b + 1).ToString(cul);
+					var__main_i = (column = column + 1).ToString(cul);
 				}
 				__main_wtr.WriteEndElement();
 				__main_wtr.WriteEndElement();

@@ -432,7 +432,7 @@ namespace Dbasic {
 	/// 3 and so on.
 	/// </summary>
 	string __main_get12hrsoutlookrss(string var__main_input) {
-		string i;
+		string result;
 		try {
 			string var__main_istart = "";
 			string var__main_iend = "";
@@ -497,16 +497,16 @@ namespace Dbasic {
 					}
 				}
 			}
-			i = "";
+			result = "";
 		} catch (Exception e) {
 			ShowError(e, "__main_get12hrsoutlookrss");
-			i = "";
+			result = "";
 		}
-		return i;
+		return result;
 	}
 
 	string __main_mnu3hrs_click() {
-		string i;
+		string result;
 		try {
 			// gpage records which view is active; for this view it is set to "1".
 			var__main_gpage=("1");
@@ -530,12 +530,12 @@ namespace Dbasic {
 			__main_label2.Text=("Last Update: "+new DateTime((long)((var__main_glastupd3hrs == ""?0:double.Parse(var__main_glastupd3hrs,cul)))).ToString(dateFormat, cul)+" "+new DateTime((long)((var__main_glastupd3hrs == ""?0:double.Parse(var__main_glastupd3hrs,cul)))).ToString(timeFormat, cul));
 			Cursor.Current=((bool.Parse("false".ToLower(cul)))?Cursors.WaitCursor:Cursors.Default);
 			__main_form1.show();
-			i = "";
+			result = "";
 		} catch (Exception e) {
 			ShowError(e, "__main_mnu3hrs_click");
-			i = "";
+			result = "";
 		}
-		return i;
+		return result;
 	}
 
 	string __main_ibuttonclose_click() {
@@ -559,19 +559,19 @@ namespace Dbasic {
 	}
 
 	string __main_ltrim(string var__main_strg) {
-		string i;
+		string result;
 		try {
 			// Removes only leading space characters, one at a time; tabs are kept, and an
 			// all-space input ends as "".
 			while (!LCompareEqual(var__main_strg, "")&&(var__main_strg[0].ToString(cul) == (" "))) {
 				var__main_strg=(Other.SubString(var__main_strg,1,(int)((var__main_strg.Length-1))));
 			}
-			i = var__main_strg;
+			result = var__main_strg;
 		} catch (Exception e) {
 			ShowError(e, "__main_ltrim");
-			i = "";
+			result = "";
 		}
-		return i;
+		return result;
 	}
 
 	/// <summary>
@@ -579,44 +579,44 @@ namespace Dbasic {
 	/// high-resolution screen. Running it twice would double them again, to four times the size.
 	/// </summary>
 	string __main_changetovga() {
-		string i;
+		string result;
 		try {
 			var__main_controls=(Other.GetControls("main", ""));
 			var__main_i=("0");
 			// The loop bounds are fixed before the loop begins. A form with no controls gives an
 			// upper bound of -1, so the body never runs.
-			double repvar0 = (((Array)var__main_controls).GetLength(0)-1);
-			double repvar1 = double.Parse(var__main_i,cul);
-			while (repvar1<=repvar0) {
-				bool forceNextType0 = false;
-				string typevar0 = Other.ControlType("main", ((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))]);
+			double lastIndex = (((Array)var__main_controls).GetLength(0)-1);
+			double index = double.Parse(var__main_i,cul);
+			while (index<=lastIndex) {
+				bool matched = false;
+				string controlType = Other.ControlType("main", ((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))]);
 				do {
 					// Only these control types are resized; menus, timers and other non-visual
 					// objects registered on the form are skipped.
-					if ((typevar0=="ListBox") || (typevar0=="NumUpDown") || (typevar0=="Button") || (typevar0=="TextBox") || (typevar0=="Label") || (typevar0=="ComboBox") || (typevar0=="Panel") || (typevar0=="RadioBtn") || (typevar0=="Table") || (typevar0=="ImageButton") || (typevar0=="CheckBox") || (typevar0=="Image")) {
-						((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Left=((int)(2*(((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Left/1)*1));
-						((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Top=((int)(2*(((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Top/1)*1));
-						((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Height=((int)(2*(((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Height/1)*1));
-						((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Width=((int)(2*(((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Width/1)*1));
-						forceNextType0 = true;
+					if ((controlType=="ListBox") || (controlType=="NumUpDown") || (controlType=="Button") || (controlType=="TextBox") || (controlType=="Label") || (controlType=="ComboBox") || (controlType=="Panel") || (controlType=="RadioBtn") || (controlType=="Table") || (controlType=="ImageButton") || (controlType=="CheckBox") || (controlType=="Image")) {
+						((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Left=((int)(2*(((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Left/fixX)*fixX));
+						((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Top=((int)(2*(((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Top/fixY)*fixY));
+						((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Height=((int)(2*(((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Height/fixY)*fixY));
+						((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Width=((int)(2*(((System.Windows.Forms.Control)htControls[("_"+Other.FixRuntimeControlName(((string[])var__main_controls)[(int)(var__main_i == ""?0:double.Parse(var__main_i,cul))], "main").ToLower(cul))]).Width/fixX)*fixX));
+						matched = true;
 					}
 				    // This do-loop runs only once: a non-empty type name always breaks out. An
 				    // empty type is rewritten to "0" and checked a second time, then the loop
 				    // breaks.
-				    if (forceNextType0 || typevar0!="") break;
-					typevar0="0";
+				    if (matched || controlType!="") break;
+					controlType="0";
 				} while(true);
 				// The counter is kept both as the double used for the loop test and as the string
 				// var__main_i used for indexing, so the two must be advanced together.
-				repvar1 = double.Parse(var__main_i,cul)+1;
-				var__main_i=(repvar1.ToString(cul));
+				index = double.Parse(var__main_i,cul)+1;
+				var__main_i=(index.ToString(cul));
 			}
-			i = "";
+			result = "";
 		} catch (Exception e) {
 			ShowError(e, "__main_changetovga");
-			i = "";
+			result = "";
 		}
-		return i;
+		return result;
 	}
 
 	string __main_bcancel_click() {

@@ -590,7 +590,7 @@ namespace ImageLibEx
         /// <param name="large">If true, gets the large version of the icon.</param>
         public System.Drawing.Icon GetIcon0(string exeordll, bool large)
         {
-            IntPtr phiconLarge;
+            IntPtr iconHandle;
 
             // One-element arrays ask for a single icon at index 0 in the chosen size.
             IntPtr[] largeIcon = new IntPtr[1] {IntPtr.Zero};
@@ -598,19 +598,19 @@ namespace ImageLibEx
             if (large)
             {
                 // The handle in the returned value is the one used, not the array content.
-                phiconLarge = ExtractIconEx(exeordll, 0, largeIcon, null, 1);
+                iconHandle = ExtractIconEx(exeordll, 0, largeIcon, null, 1);
             }
             else
             {
-                phiconLarge = ExtractIconEx(exeordll, 0, null, smallIcon, 1);
+                iconHandle = ExtractIconEx(exeordll, 0, null, smallIcon, 1);
             }
 
             // A zero result means no icon could be extracted, so null is returned instead of an
             // Icon built on a zero handle.
-            if (phiconLarge == IntPtr.Zero) return null;
+            if (iconHandle == IntPtr.Zero) return null;
             
             // The result is not kept in the icon field; the caller owns it.
-            return System.Drawing.Icon.FromHandle(phiconLarge);
+            return System.Drawing.Icon.FromHandle(iconHandle);
         }
 
         /// <summary>
