@@ -612,19 +612,19 @@ namespace Dbasic
                 this.htControls["__main_bin"] = this.__main_bin;
                 CEnhancedObject.htShemotAzamim[this.__main_bin] = "__main_bin";
                 keyLength = this.__main_bin.ReadInt16().ToString(cul);
-                this.var__main_s2 = new byte[(keyLength == "") ? 0 : ((int)double.Parse(keyLength, cul))];
-                this.__main_bin.ReadBytes((byte[])this.var__main_s2, (keyLength == "") ? 0 : ((int)double.Parse(keyLength, cul)));
+                this.var__main_storedkey = new byte[(keyLength == "") ? 0 : ((int)double.Parse(keyLength, cul))];
+                this.__main_bin.ReadBytes((byte[])this.var__main_storedkey, (keyLength == "") ? 0 : ((int)double.Parse(keyLength, cul)));
                 dataLength = this.__main_bin.ReadInt16().ToString(cul);
-                this.var__main_s3 = new byte[(dataLength == "") ? 0 : ((int)double.Parse(dataLength, cul))];
-                this.__main_bin.ReadBytes((byte[])this.var__main_s3, (dataLength == "") ? 0 : ((int)double.Parse(dataLength, cul)));
+                this.var__main_storedcode = new byte[(dataLength == "") ? 0 : ((int)double.Parse(dataLength, cul))];
+                this.__main_bin.ReadBytes((byte[])this.var__main_storedcode, (dataLength == "") ? 0 : ((int)double.Parse(dataLength, cul)));
                 if (this.htStreams.Contains("_main_c2"))
                 {
                     ((IStream)this.htStreams["_main_c2"]).Close();
                     this.htStreams.Remove("_main_c2");
                     GC.Collect();
                 }
-                this.__main_tripledes.Key = (byte[])this.var__main_s2;
-                plainText = this.__main_tripledes.DecryptString((byte[])this.var__main_s3);
+                this.__main_tripledes.Key = (byte[])this.var__main_storedkey;
+                plainText = this.__main_tripledes.DecryptString((byte[])this.var__main_storedcode);
                 return plainText;
             }
             catch (Exception exception)

@@ -8,7 +8,7 @@ public partial class b4p {
 	/// <summary>
 	/// Draws one weather icon per forecast entry onto a base map and saves the result to the cache
 	/// folder. It reads the shared fields var__main_i (last entry index), var__main_arr3hlocdesc
-	/// and var__main_arr12hlocfilenme, so the matching parser must run first. maptype "3" uses the
+	/// and var__main_arr12hlocfilename, so the matching parser must run first. maptype "3" uses the
 	/// 3-hour data and "12" uses the 12-hour data. For any other value no base map is loaded and
 	/// the completed-map name stays empty.
 	/// </summary>
@@ -313,8 +313,8 @@ public partial class b4p {
 			}
 		}else if (LCompareEqual(var__main_maptype, "12")) {
 			// In the 12-hour map each index j has a fixed map position. Index order must match the
-			// order in which __main_get12hrsoutlook fills var__main_arr12hlocfilenme (0..4).
-			var__main_dataspecific = ((string[])var__main_arr12hlocfilenme)[(int)((var__main_j == "" ? 0 : System.Convert.ToDouble(var__main_j,cul)))];
+			// order in which __main_get12hrsoutlook fills var__main_arr12hlocfilename (0..4).
+			var__main_dataspecific = ((string[])var__main_arr12hlocfilename)[(int)((var__main_j == "" ? 0 : System.Convert.ToDouble(var__main_j,cul)))];
 			// In the 12-hour map the icon file name comes straight from the parsed page, not from
 			// a description lookup.
 			var__main_weatherpic = var__main_dataspecific == null ? "" : var__main_dataspecific;
@@ -572,7 +572,7 @@ public partial class b4p {
 
 	/// <summary>
 	/// Reads the 12-hour page, storing the "Updated" text in var__main_glastupdate12hrs and five
-	/// icon file names in var__main_arr12hlocfilenme. When "Updated" is missing, nothing is stored
+	/// icon file names in var__main_arr12hlocfilename. When "Updated" is missing, nothing is stored
 	/// and var__main_i stays "0".
 	/// </summary>
 	private string __main_get12hrsoutlook(string var__main_input) {try {string var__main_tagged = "";
@@ -616,23 +616,23 @@ public partial class b4p {
 		var__main_close = "' border='0'";
 		var__main_tagged = ((double)var__main_input.IndexOf(var__main_open,(int)((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))) + var__main_open.Length + 19).ToString(cul);
 		var__main_pos = (var__main_input.IndexOf(var__main_close,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))).ToString(cul);
-		((string[])var__main_arr12hlocfilenme)[0] = (Other.SubString(var__main_input,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))),(int)(((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))-((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))));
+		((string[])var__main_arr12hlocfilename)[0] = (Other.SubString(var__main_input,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))),(int)(((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))-((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))));
 		var__main_open = "top:210px;left:210px;";
 		var__main_tagged = ((double)var__main_input.IndexOf(var__main_open,(int)((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))) + var__main_open.Length + 19).ToString(cul);
 		var__main_pos = (var__main_input.IndexOf(var__main_close,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))).ToString(cul);
-		((string[])var__main_arr12hlocfilenme)[1] = (Other.SubString(var__main_input,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))),(int)(((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))-((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))));
+		((string[])var__main_arr12hlocfilename)[1] = (Other.SubString(var__main_input,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))),(int)(((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))-((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))));
 		var__main_open = "top:170px;left:350px;";
 		var__main_tagged = ((double)var__main_input.IndexOf(var__main_open,(int)((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))) + var__main_open.Length + 19).ToString(cul);
 		var__main_pos = (var__main_input.IndexOf(var__main_close,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))).ToString(cul);
-		((string[])var__main_arr12hlocfilenme)[2] = (Other.SubString(var__main_input,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))),(int)(((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))-((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))));
+		((string[])var__main_arr12hlocfilename)[2] = (Other.SubString(var__main_input,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))),(int)(((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))-((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))));
 		var__main_open = "top:160px;left:95px;";
 		var__main_tagged = ((double)var__main_input.IndexOf(var__main_open,(int)((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))) + var__main_open.Length + 19).ToString(cul);
 		var__main_pos = (var__main_input.IndexOf(var__main_close,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))).ToString(cul);
-		((string[])var__main_arr12hlocfilenme)[3] = (Other.SubString(var__main_input,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))),(int)(((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))-((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))));
+		((string[])var__main_arr12hlocfilename)[3] = (Other.SubString(var__main_input,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))),(int)(((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))-((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))));
 		var__main_open = "top:160px;left:210px;";
 		var__main_tagged = ((double)var__main_input.IndexOf(var__main_open,(int)((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))) + var__main_open.Length + 19).ToString(cul);
 		var__main_pos = (var__main_input.IndexOf(var__main_close,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))).ToString(cul);
-		((string[])var__main_arr12hlocfilenme)[4] = (Other.SubString(var__main_input,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))),(int)(((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))-((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))));
+		((string[])var__main_arr12hlocfilename)[4] = (Other.SubString(var__main_input,(int)((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))),(int)(((var__main_pos == "" ? 0 : System.Convert.ToDouble(var__main_pos,cul)))-((var__main_tagged == "" ? 0 : System.Convert.ToDouble(var__main_tagged,cul))))));
 		// var__main_i is reset to "4" so that the merge loop draws exactly indices 0 to 4,
 		// whatever row count the loop above produced.
 		var__main_i = "4";

@@ -138,7 +138,7 @@ namespace Dbasic {
 	private object var__main_controls;
 	private object var__main_arr3hlocdesc;
 	private object var__main_arr12hforecast;
-	private object var__main_arr12hlocfilenme;
+	private object var__main_arr12hlocfilename;
 	private object var__main_arr3days;
 	private object var__main_info;
 	private object var__main_arrimages;
@@ -147,8 +147,8 @@ namespace Dbasic {
 	private object var__main_key;
 	private object var__main_code;
 	private object var__main_sizes;
-	private object var__main_s2;
-	private object var__main_s3;
+	private object var__main_storedkey;
+	private object var__main_storedcode;
 	private object var__main_regnames;
 
 	public Color transColor = System.Drawing.Color.Violet;
@@ -379,7 +379,7 @@ namespace Dbasic {
 	var__main_i="0";
 	var__main_arr3hlocdesc=new string[2,50];
 	var__main_arr12hforecast=new string[2,4];
-	var__main_arr12hlocfilenme=new string[5];
+	var__main_arr12hlocfilename=new string[5];
 	var__main_arr3days=new string[4,4];
 	var__main_info=new string[5];
 	var__main_gpsi="N/A";
@@ -418,8 +418,8 @@ namespace Dbasic {
 	var__main_key=new byte[24];
 	var__main_code=new byte[0];
 	var__main_sizes=new int[0];
-	var__main_s2=new byte[0];
-	var__main_s3=new byte[0];
+	var__main_storedkey=new byte[0];
+	var__main_storedcode=new byte[0];
 	var__main_configfile=b4pdir+"\\proxy.txt";
 	var__main_configfile2=b4pdir+"\\config.txt";
 	var__main_regnames=new string[0];
