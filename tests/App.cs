@@ -63,6 +63,10 @@ sealed class App : IDisposable
             };
             Application.Idle += idle;
             new b4p(new string[0]);
+            // A process of its own would end here, and with it a timer that a sub enabled again
+            // after the program closed.
+            foreach (FieldInfo field in typeof(b4p).GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                if (field.FieldType == typeof(CEnhancedTimer) && Program != null) ((CEnhancedTimer)field.GetValue(Program)).Enabled = false;
             exited.Set();
         });
         Assert.True(started.Wait(30000), "the main screen did not come up");
@@ -205,14 +209,23 @@ sealed class App : IDisposable
     }
 
     /// <summary>
+    /// Ends the program as a user does, and waits for it to end. Nothing is asked of Main
+    /// meanwhile: the close disposes it.
+    /// </summary>
+    public void Close(Action act)
+    {
+        Main.BeginInvoke(act);
+        WaitForExit();
+    }
+
+    /// <summary>
     /// Closes the main window, as a user ends the program.
     /// </summary>
     public void Dispose()
     {
         if (!Running) return;
         string box = Answer(null);
-        Act(() => Main.Close());
-        WaitForExit();
+        Close(() => Main.Close());
         Assert.True(box == null, "a message was left open: " + box);
     }
 }

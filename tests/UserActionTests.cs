@@ -268,8 +268,7 @@ public class UserActionTests
             {
                 app.Menu("mnuupdate");
                 app.WaitFor(() => app.Get<Control>("labelhi").Text == "Hi: 32°C", "the main screen to update");
-                app.Menu("mnuexit");
-                app.WaitForExit();
+                app.Close(() => app.Get<MenuItem>("mnuexit").PerformClick());
             }
         }
         using (App app = new App())
