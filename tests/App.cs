@@ -214,6 +214,9 @@ sealed class App : IDisposable
     /// </summary>
     public void Close(Action act)
     {
+        // A message box just answered may still be in its own loop, which would take the end of
+        // the program's loop for its own.
+        Thread.Sleep(300);
         Main.BeginInvoke(act);
         WaitForExit();
     }
