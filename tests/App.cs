@@ -65,8 +65,9 @@ sealed class App : IDisposable
             new b4p(new string[0]);
             // A process of its own would end here, and with it a timer that a sub enabled again
             // after the program closed.
-            foreach (FieldInfo field in typeof(b4p).GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
-                if (field.FieldType == typeof(CEnhancedTimer) && Program != null) ((CEnhancedTimer)field.GetValue(Program)).Enabled = false;
+            if (Program != null)
+                foreach (FieldInfo field in typeof(b4p).GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                    if (field.FieldType == typeof(CEnhancedTimer)) ((CEnhancedTimer)field.GetValue(Program)).Enabled = false;
             exited.Set();
         });
         Assert.True(started.Wait(30000), "the main screen did not come up");
